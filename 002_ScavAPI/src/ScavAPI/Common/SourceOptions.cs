@@ -1,0 +1,9 @@
+namespace SelveVia.ScavAPI.Common
+{
+	public class SourceOptions
+	{
+		public SourceOptions()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace SelveVia.ScavPI.ImageDetails
+{
+	public class ICCPseqConverter : ICCValueConverterBase
+	{
+	}
+}
