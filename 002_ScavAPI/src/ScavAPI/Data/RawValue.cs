@@ -107,7 +107,7 @@ namespace SelveVia.ScavAPI.Data {
                                         (this.m_objValue as DateTimeEx).DateTime=(DateTime)value;
                                     }
                                     else {
-                                        m_objValue=new DateTimeEx((DateTime)value, DateTimeMode.YearMonthDayShortStyle|DateTimeMode.HourMinSecondShortStyle|DateTimeMode.ThousandthPartOfSecondShortStyle, UTC.Local);
+                                        m_objValue=new DateTimeEx((DateTime)value, DateTimeMode.FmtDate|DateTimeMode.FmtTime|DateTimeMode.SubSeconds, UTC.Local);
                                         (m_objValue as DateTimeEx).Mask=sMask;
                                     }
                                     isConvert=true;

@@ -415,7 +415,7 @@ namespace SelveVia.ScavAPI.Tags
 			if(m_sTagID != "")
 				rseItem.Properties.Add("TagID", m_sTagID);
 			// the properties
-			PropertiesProvider propHolder = rseItem;
+			PropertiesProvider propHolder = (PropertiesProvider)rseItem;
 			if(m_bIsCustom)
 			{
 				if(!propHolder.IsExists("IsCustom"))

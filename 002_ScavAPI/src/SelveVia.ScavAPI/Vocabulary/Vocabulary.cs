@@ -171,7 +171,7 @@ namespace SelveVia.ScavAPI.Vocabulary {
                         if(i == 0) {
                             if(alternate.Values[i].IsNumeric) {
                                 vocItem.Type = alternate.Values[i].Value is UInt32 
-                                    ? ItemType.UInt32
+                                    ? ItemType.UInt
                                     : ItemType.Int;
                             }
                         }

@@ -96,15 +96,15 @@ namespace SelveVia.ScavAPI.Common
 					switch(tums._UpdateType)
 					{
 						case EUpdateType.Modify:
-							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeModified) > 0)
+							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowModify) > 0)
 								tums._Contributor.ModifyMetadata(tums._Source, tums._Metadata, tums._ContributorCallBack);
 							break;
 						case EUpdateType.Add:
-							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeAdded) > 0)
+							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowAddValue) > 0)
 								tums._Contributor.AddMetadata(tums._Source, tums._Metadata, tums._ContributorCallBack);
 							break;
 						case EUpdateType.Remove:
-							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeRemoved) > 0)
+							if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowRemoveValues) > 0)
 								tums._Contributor.RemoveMetadata(tums._Source, tums._Metadata, tums._ContributorCallBack);
 							break;
 					}
@@ -206,15 +206,15 @@ namespace SelveVia.ScavAPI.Common
 				switch(updatetype)
 				{
 					case EUpdateType.Modify:
-						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeModified) > 0)
+						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowModify) > 0)
 							return ModifyMetadata(target, metadata, null);
 						return false;
 					case EUpdateType.Add:
-						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeAdded) > 0)
+						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowAddValue) > 0)
 							return AddMetadata(target, metadata, null);
 						return false;
 					case EUpdateType.Remove:
-						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.CanBeRemoved) > 0)
+						if(((UInt16)m_PluginOptions & (UInt16)EPluginOptions.AllowRemoveValues) > 0)
 							return RemoveMetadata(target, metadata, null);
 						return false;
 				}
@@ -286,7 +286,7 @@ namespace SelveVia.ScavAPI.Common
 		public bool CanScrub(IAbstractSource _source, string sMetadataGroup)
 		{
             DescriptorPath descr = DescriptorPath.Create();
-            descr.MetadataGroup = sMetadataGroup;
+            descr.MetadataGroup = (PathGroup)sMetadataGroup;
             return CanScrub(_source, descr);
 		}
 
@@ -300,7 +300,7 @@ namespace SelveVia.ScavAPI.Common
 		public bool ScrubMetadata(IAbstractSource _source, string	sMetadataGroup)
 		{
             DescriptorPath descr = DescriptorPath.Create();
-            descr.MetadataGroup = sMetadataGroup;
+            descr.MetadataGroup = (PathGroup)sMetadataGroup;
             return ScrubMetadata(_source, descr);
 		}
 
@@ -310,7 +310,7 @@ namespace SelveVia.ScavAPI.Common
 			foreach(string s in asMetadataGroup)
 			{
 				DescriptorPath descr = DescriptorPath.Create();
-				descr.MetadataGroup = s;
+				descr.MetadataGroup = (PathGroup)s;
 				dpList.Add(descr);
 			}
 			return ScrubMetadata(_source, dpList);
