@@ -12,7 +12,7 @@ namespace SelveVia.ScavPI.ImageDetails
 {
 	public class TagInfo : TagInfoBase
 	{
-		protected TagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID, bool bIsReadOnly, EType etCurrentType, FormatterBase formatter, ConverterBase converter, object objNullValue)
+		protected TagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID, bool bIsReadOnly, EType etCurrentType, FormatterBase formatter = null, ConverterBase converter = null, object objNullValue = null)
 		: base(sMetadataGroup, sMetadataNamespace, sTerm, bIsReadOnly, etCurrentType, formatter, null, objNullValue)
 		{
 			m_iTagID = iTagID;
@@ -58,9 +58,9 @@ namespace SelveVia.ScavPI.ImageDetails
 			{
 				Type type = m_objNullValue.GetType();
 				
-				if(type == typeof(bool) ) 					  { return EType.eBool; }
-				if(type == typeof(string) )					  { return EType.eString;}
-				if(type == typeof(StructureBase) )			  { return EType.eStructure; }
+				if(type == typeof(bool) ) 					  { return EType.typeBool; }
+				if(type == typeof(string) )					  { return EType.typeString;}
+				if(type == typeof(StructureBase) )			  { return EType.typeStructure; }
 				if(( type == typeof(int) ) 		||
 				   ( type == typeof(long) ) 	||
 				   ( type == typeof(sbyte) ) 	||
@@ -69,20 +69,20 @@ namespace SelveVia.ScavPI.ImageDetails
 				   ( type == typeof(short) ) 	||
 				   ( type == typeof(ushort) ) 	||
 				   ( type == typeof(uint) ) 	||
-				   ( type == typeof(ulong) ) 	) 			{ return EType.eInt; }
+				   ( type == typeof(ulong) ) 	) 			{ return EType.typeNumeric; }
 				if(	( type == typeof(float) ) 	||
 					( type == typeof(double) ) 	||
-					( type == typeof(decimal) ) ) 	   		{ return EType.eDouble; }
-				if(type == typeof(AlternateDesc))	  		{ return EType.eAlternate; }
+					( type == typeof(decimal) ) ) 	   		{ return EType.typeFloating; }
+				if(type == typeof(AlternateDesc))	  		{ return EType.typeAlternateDesc; }
 				if(( type == typeof(DateTime) ) 	||
-				   ( type == typeof(DateTimeEx) ) ) 	   		{ return EType.eTime; }
-				if(type == typeof(RawValueBinary))			  { return EType.eRawValueBinary; }
-				if(type == typeof(RawValueThumbnail))		  { return EType.eThumbnail; }
-				return EType.eInvalid;
+				   ( type == typeof(DateTimeEx) ) ) 	   		{ return EType.typeDateTime; }
+				if(type == typeof(RawValueBinary))			  { return EType.typeBinary; }
+				if(type == typeof(RawValueThumbnail))		  { return EType.typeThumbnail; }
+				return EType.typeUnknown;
 			}
 			else
 			{
-				return EType.eVoid;
+				return EType.typeNull;
 			}
 		}
 

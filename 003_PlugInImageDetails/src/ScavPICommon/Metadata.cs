@@ -1188,7 +1188,7 @@ namespace SelveVia.ScavPI.ImageDetails
         /// <returns>Converted value</returns>
         protected virtual Object Convert(Object objValue, out EType type, ConvertDirection _direction)
         {
-            type = EType.String;
+            type = EType.typeString;
             return objValue;
         }
         #endregion Virtual
@@ -1217,7 +1217,7 @@ namespace SelveVia.ScavPI.ImageDetails
             DateTimeFormatInfo dtfi = new CultureInfo("en-US").DateTimeFormat;
             dtfi.TimeSeparator = ":";
             dtfi.DateSeparator = ":";
-            type = EType.String;
+            type = EType.typeString;
 
             dtfi.FullDateTimePattern = "yyyy:MM:dd HH:mm:ss";
             if (objValue is System.String)
@@ -1227,7 +1227,7 @@ namespace SelveVia.ScavPI.ImageDetails
                 {
                     DateTimeEx.CustomFormats.Add(dtfi.FullDateTimePattern);
                 }
-                type = EType.DateTimeEx;
+                type = EType.typeDateTime;
                 return DateTimeEx.Parse(s);
             }
             if (objValue is System.DateTime)
@@ -1256,7 +1256,7 @@ namespace SelveVia.ScavPI.ImageDetails
         #endregion Construction
         protected override Object Convert(Object objValue, out EType type, ConvertDirection _direction)
         {
-            type = EType.String;
+            type = EType.typeString;
             return base.Convert(objValue, out type, _direction);
         }
     }

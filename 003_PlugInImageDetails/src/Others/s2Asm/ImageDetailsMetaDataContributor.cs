@@ -54,25 +54,25 @@ namespace SelveVia.ScavPI.ImageDetails
                 case TypeId.unsignedRational: return EType.typeString;
 
                 case TypeId.date: return EType.typeDateTime;
-                case TypeId.signedByte: return EType.typeLong;
-                case TypeId.signedLong: return EType.typeLong;
-                case TypeId.signedShort: return EType.typeLong;
+                case TypeId.signedByte: return EType.typeNumeric;
+                case TypeId.signedLong: return EType.typeNumeric;
+                case TypeId.signedShort: return EType.typeNumeric;
                 case TypeId.time: return EType.typeDateTime;
-                case TypeId.undefined: return EType.typeLong;
-                case TypeId.unsignedByte: return EType.typeLong;
-                case TypeId.unsignedLong: return EType.typeLong;
-                case TypeId.unsignedShort: return EType.typeLong;
+                case TypeId.undefined: return EType.typeNumeric;
+                case TypeId.unsignedByte: return EType.typeNumeric;
+                case TypeId.unsignedLong: return EType.typeNumeric;
+                case TypeId.unsignedShort: return EType.typeNumeric;
 
                 case TypeId.xmpAlt: return EType.typeArray;
                 case TypeId.xmpBag: return EType.typeArray;
                 case TypeId.xmpSeq: return EType.typeArray;
                 case TypeId.xmpText: return EType.typeString;
 
-                case TypeId.langAlt: return EType.typeAlternate;
+                case TypeId.langAlt: return EType.typeAlternateDesc;
 
-                case TypeId.tiffDouble: return EType.typeDouble;
-                case TypeId.tiffFloat: return EType.typeDouble;
-                case TypeId.tiffIfd: return EType.typeLong;
+                case TypeId.tiffDouble: return EType.typeFloating;
+                case TypeId.tiffFloat: return EType.typeFloating;
+                case TypeId.tiffIfd: return EType.typeNumeric;
 
                 case TypeId.directory:
                 default: return EType.typeUnknown;
@@ -160,7 +160,7 @@ namespace SelveVia.ScavPI.ImageDetails
                                 }
                                 else
                                 {
-                                    if (ReturnedItemsType == EReturnedItemsType.OnlyKnownItems) { exifdatum.Dispose(); continue; }
+                                    if (ReturnedItemsType == EReturnedItemsType.OnlyWellKnownItems) { exifdatum.Dispose(); continue; }
                                     sMetadataNamespace = exifdatum.IfdItem;
                                     switch (ifdId)
                                     {
@@ -329,7 +329,7 @@ namespace SelveVia.ScavPI.ImageDetails
                                 DescriptorPath dpath = new DescriptorPath(sDescriptorPath);
                                 if (descriptorPaths.IsExists(dpath) && !ExcludeList.IsExists(dpath))
                                 {
-                                    if (tagInfo == null && (ReturnedItemsType == EReturnedItemsType.OnlyKnownItems || ExcludeUnknownList.IsExists(dpath)))
+                                    if (tagInfo == null && (ReturnedItemsType == EReturnedItemsType.OnlyWellKnownItems || ExcludeUnknownList.IsExists(dpath)))
                                     {
                                         iptcdatum.Dispose();
                                         continue;
@@ -441,7 +441,7 @@ namespace SelveVia.ScavPI.ImageDetails
                                 }
                                 else
                                 {
-                                    if (ReturnedItemsType == EReturnedItemsType.OnlyKnownItems) { iccdatum.Dispose(); continue; }
+                                    if (ReturnedItemsType == EReturnedItemsType.OnlyWellKnownItems) { iccdatum.Dispose(); continue; }
                                 }
 
                                 sDescriptorPath = sDescriptorPath_Prefix + "|" + sMetadataGroup + "|" + sMetadataNamespace + "|" + sTerm + "|";
@@ -601,7 +601,7 @@ namespace SelveVia.ScavPI.ImageDetails
                                 }
                                 else
                                 {
-                                    if (ReturnedItemsType == EReturnedItemsType.OnlyKnownItems) { psirdatum.Dispose(); continue; }
+                                    if (ReturnedItemsType == EReturnedItemsType.OnlyWellKnownItems) { psirdatum.Dispose(); continue; }
                                 }
 
                                 sDescriptorPath = sDescriptorPath_Prefix + "|" + sMetadataGroup + "|" + sMetadataNamespace + "|" + sTerm + "|";
@@ -706,7 +706,7 @@ namespace SelveVia.ScavPI.ImageDetails
                         psirData.Dispose();
                     }
 
-                    if (ReturnedItemsType == EReturnedItemsType.AllPossibleItems)
+                    if (ReturnedItemsType == EReturnedItemsType.IncludingNullable)
                     {
                         TagInfoCollection imageTags = ImageDetailsMetaDataPIInitializer.This.Tags;
                         for (int ix = 0; ix < imageTags.Count; ix++)

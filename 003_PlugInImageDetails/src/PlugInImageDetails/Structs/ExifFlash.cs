@@ -29,8 +29,8 @@ namespace SelveVia.ScavPI.ImageDetails
 			int Value = GetByte(1,2);
 			
 			AlternateDesc _return_light = new AlternateDesc();
-			_return_light.AlternateKind = AlternateKind.Direct;
-			_return_light.Values.Add( new RawValueEx("No strobe return detection function",0) );
+			_return_light.AlternateKind = AlternateKind.Constrained;
+			_return_light.Values.Add( new RawValueEx("No strobe return detection function",(object)0) );
 			_return_light.Values.Add( new RawValueEx("Reserved", 1) );
 			_return_light.Values.Add( new RawValueEx("Strobe return light not detected",2) );
 			_return_light.Values.Add( new RawValueEx("Strobe return light detected", 3) );
@@ -40,8 +40,8 @@ namespace SelveVia.ScavPI.ImageDetails
 			
 			Value = GetByte(3,2);
 			AlternateDesc _mode = new AlternateDesc();
-			_mode.AlternateKind = AlternateKind.Direct;
-			_mode.Values.Add( new RawValueEx("unknown", 0) );
+			_mode.AlternateKind = AlternateKind.Constrained;
+			_mode.Values.Add( new RawValueEx("unknown", (object)0) );
 			_mode.Values.Add( new RawValueEx("Compulsory flash firing", 1) );
 			_mode.Values.Add( new RawValueEx("Compulsory flash suppression", 2) );
 			_mode.Values.Add( new RawValueEx("Auto mode", 3) );

@@ -25,7 +25,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		protected override object Convert(object objValue, out ScavAPI.Data.EType type, ConvertDirection _direction)
 		{
-			type = ScavAPI.Data.EType.Text;
+			type = ScavAPI.Data.EType.typeString;
 			if(objValue == null)
 				return "";
 			if (objValue is string)
@@ -75,7 +75,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		protected override object Convert(object objValue, out ScavAPI.Data.EType type, ConvertDirection _direction)
 		{
-			type = ScavAPI.Data.EType.Text;
+			type = ScavAPI.Data.EType.typeString;
 
 			if(objValue == null)
 				return "";
@@ -143,7 +143,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		protected override object Convert(object objValue, out ScavAPI.Data.EType type, ConvertDirection _direction)
 		{
-			type = ScavAPI.Data.EType.DateTime;
+			type = ScavAPI.Data.EType.typeDateTime;
 			string sDefault = "00:00:00";
 			string sValidChars = "0123456789 /";
 

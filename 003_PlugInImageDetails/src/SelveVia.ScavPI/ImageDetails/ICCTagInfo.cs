@@ -29,7 +29,7 @@ namespace SelveVia.ScavPI.ImageDetails
         }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, ICCID iccid) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, null, iccid)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, null, iccid)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, FormatterBase formatter, ICCID iccid) :
@@ -37,7 +37,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, iccid)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, iccid)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, EType etCurrentType, ICCID iccid) :
@@ -63,7 +63,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, Object objNullValue) :
-            base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, null, objNullValue)
+            base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, null, objNullValue)
         {
             ICCID = iccid;
         }
@@ -75,7 +75,7 @@ namespace SelveVia.ScavPI.ImageDetails
         }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, Boolean bIsReadOnly, ICCID iccid, ConverterBase converter) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, null, iccid, converter)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, null, iccid, converter)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, FormatterBase formatter, ICCID iccid, ConverterBase converter) :
@@ -83,7 +83,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, ConverterBase converter) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, iccid, converter)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, iccid, converter)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, EType etCurrentType, ICCID iccid, ConverterBase converter) :
@@ -109,7 +109,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, ConverterBase converter, Object objNullValue) :
-            base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, converter, objNullValue)
+            base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, converter, objNullValue)
         {
             ICCID = iccid;
         }
@@ -119,7 +119,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, ICCID iccid) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.String, null, iccid)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.typeString, null, iccid)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, FormatterBase formatter, ICCID iccid) :
@@ -127,7 +127,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.String, formatter, iccid)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.typeString, formatter, iccid)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, EType etCurrentType, ICCID iccid) :
@@ -154,7 +154,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, Object objNullValue) :
-            base(sMetadataGroup, sMetadataNamespace, sTerm, 0, bIsReadOnly, EType.String, formatter, null, objNullValue)
+            base(sMetadataGroup, sMetadataNamespace, sTerm, 0, bIsReadOnly, EType.typeString, formatter, null, objNullValue)
         {
             ICCID = iccid;
             Signature = sSignature;
@@ -165,7 +165,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, ICCID iccid, ConverterBase converter) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.String, null, iccid, converter)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.typeString, null, iccid, converter)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, FormatterBase formatter, ICCID iccid, ConverterBase converter) :
@@ -173,7 +173,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, ConverterBase converter) :
-            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.String, formatter, iccid, converter)
+            this(sMetadataGroup, sMetadataNamespace, sTerm, sSignature, bIsReadOnly, EType.typeString, formatter, iccid, converter)
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, EType etCurrentType, ICCID iccid, ConverterBase converter) :
@@ -200,7 +200,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal ICCTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, String sSignature, Boolean bIsReadOnly, FormatterBase formatter, ICCID iccid, ConverterBase converter, Object objNullValue) :
-            base(sMetadataGroup, sMetadataNamespace, sTerm, 0, bIsReadOnly, EType.String, formatter, converter, objNullValue)
+            base(sMetadataGroup, sMetadataNamespace, sTerm, 0, bIsReadOnly, EType.typeString, formatter, converter, objNullValue)
         {
             ICCID = iccid;
             Signature = sSignature;

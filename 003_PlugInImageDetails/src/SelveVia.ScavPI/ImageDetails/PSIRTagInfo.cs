@@ -22,7 +22,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, PSIRID psirid)
-            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, null, psirid)
+            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, null, psirid)
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, FormatterBase formatter, PSIRID psirid)
@@ -30,7 +30,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, PSIRID psirid)
-            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, psirid)
+            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, psirid)
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, EType etCurrentType, PSIRID psirid)
@@ -56,7 +56,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, PSIRID psirid, Object objNullValue)
-            : base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, null, objNullValue)
+            : base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, null, objNullValue)
         {
             PSIRID = psirid;
         }
@@ -66,7 +66,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, Boolean bIsReadOnly, PSIRID psirid, ConverterBase converter)
-            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, null, psirid, converter)
+            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, null, psirid, converter)
         {
             PSIRID = psirid;
         }
@@ -76,7 +76,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, int iTagID, Boolean bIsReadOnly, FormatterBase formatter, PSIRID psirid, ConverterBase converter)
-            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, psirid, converter)
+            : this(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, psirid, converter)
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, EType etCurrentType, PSIRID psirid, ConverterBase converter)
@@ -102,7 +102,7 @@ namespace SelveVia.ScavPI.ImageDetails
         { }
 
         internal PSIRTagInfo(String sMetadataGroup, String sMetadataNamespace, String sTerm, Int32 iTagID, Boolean bIsReadOnly, FormatterBase formatter, PSIRID psirid, ConverterBase converter, Object objNullValue)
-            : base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.String, formatter, converter, objNullValue)
+            : base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, bIsReadOnly, EType.typeString, formatter, converter, objNullValue)
         {
             PSIRID = psirid;
         }

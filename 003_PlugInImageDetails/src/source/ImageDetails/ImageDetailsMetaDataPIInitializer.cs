@@ -53,7 +53,7 @@ namespace SelveVia.ScavPI.ImageDetails
 			m_PluginInfo.guid = "{68C64F81-56FF-4d62-A991-A0A8080DD3E1}";
 			m_PluginInfo.title = "MMF Scav IPTC and EXIF metadata plug-in";
 			m_PluginInfo.version = "00.50.11";
-			m_PluginInfo.PluginOptions = EPluginOptions.SavesChanges | EPluginOptions.ReplacesMetadata | EPluginOptions.AsPowerPriority;
+			m_PluginInfo.PluginOptions = EPluginOptions.FullEdition;
 
 			m_ExcludeList.Add("|*|*|*|*|Exif|MakerNote|Offset|");
 			m_ExcludeList.Add("|*|*|*|*|Exif|MakerNote|ByteOrder|");
@@ -241,11 +241,11 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		#region static
 
-		static public PIInitializeBase This
+		static public ImageDetailsMetaDataPIInitializer This
 		{
 			get
 			{
-				return SelveVia.ScavAPI.Common.PIInitializeBase.PI("{68C64F81-56FF-4d62-A991-A0A8080DD3E1}");
+				return (ImageDetailsMetaDataPIInitializer)SelveVia.ScavAPI.Common.PIInitializeBase.PI("{68C64F81-56FF-4d62-A991-A0A8080DD3E1}");
 			}
 		}
 

@@ -42,14 +42,14 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							IfdId ifd): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, false,
-																				EType.String)
+																				EType.typeString)
 		{
 			IFD = ifd;
 		}
 
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, IfdId ifd): base(sMetadataGroup, sMetadataNamespace, sTerm,
-																iTagID, bIsReadOnly, EType.String)
+																iTagID, bIsReadOnly, EType.typeString)
 		{
 			IFD = ifd;
 		}
@@ -60,7 +60,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IfdId ifd): base(sMetadataGroup, sMetadataNamespace,
-																	sTerm, iTagID, false, EType.String,
+																	sTerm, iTagID, false, EType.typeString,
 																	formatter)
 		{
 			IFD = ifd;
@@ -71,7 +71,7 @@ namespace SelveVia.ScavPI.ImageDetails
 																						sMetadataNamespace,
 																						sTerm, iTagID,
 																						bIsReadOnly,
-																						EType.String,
+																						EType.typeString,
 																						formatter)
 		{
 			IFD = ifd;
@@ -125,7 +125,7 @@ namespace SelveVia.ScavPI.ImageDetails
 																							sMetadataNamespace,
 																							sTerm, iTagID,
 																							false,
-																							EType.String,
+																							EType.typeString,
 																							formatter, null,
 																							objNullValue)
 		{
@@ -135,7 +135,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IfdId ifd,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														bIsReadOnly, EType.String, formatter, null,
+														bIsReadOnly, EType.typeString, formatter, null,
 														objNullValue)
 		{
 			IFD = ifd;
@@ -147,7 +147,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							IfdId ifd, ConverterBase converter): base(sMetadataGroup, sMetadataNamespace,
-																	sTerm, iTagID, false, EType.String, null,
+																	sTerm, iTagID, false, EType.typeString, null,
 																	converter)
 		{
 			IFD = ifd;
@@ -158,7 +158,7 @@ namespace SelveVia.ScavPI.ImageDetails
 																						sMetadataNamespace,
 																						sTerm, iTagID,
 																						bIsReadOnly,
-																						EType.String, null,
+																						EType.typeString, null,
 																						converter)
 		{
 			IFD = ifd;
@@ -167,7 +167,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IfdId ifd, ConverterBase converter):
 												base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID, false,
-													EType.String, formatter, converter)
+													EType.typeString, formatter, converter)
 		{
 			IFD = ifd;
 		}
@@ -175,7 +175,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IfdId ifd,
 							ConverterBase converter): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-															bIsReadOnly, EType.String, formatter, converter)
+															bIsReadOnly, EType.typeString, formatter, converter)
 		{
 			IFD = ifd;
 		}
@@ -222,7 +222,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IfdId ifd, ConverterBase converter,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														false, EType.String, formatter, converter,
+														false, EType.typeString, formatter, converter,
 														objNullValue)
 		{
 			IFD = ifd;
@@ -231,7 +231,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IfdId ifd, ConverterBase converter,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														bIsReadOnly, EType.String, formatter, converter,
+														bIsReadOnly, EType.typeString, formatter, converter,
 														objNullValue)
 		{
 			IFD = ifd;

@@ -41,7 +41,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							IptcRecord iptcRecord): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														false, EType.String)
+														false, EType.typeString)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -49,7 +49,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, IptcRecord iptcRecord): base(sMetadataGroup, sMetadataNamespace,
 																			sTerm, iTagID, bIsReadOnly,
-																			EType.String)
+																			EType.typeString)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -61,7 +61,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IptcRecord iptcRecord): base(sMetadataGroup,
 																				sMetadataNamespace, sTerm,
-																				iTagID, false, EType.String,
+																				iTagID, false, EType.typeString,
 																				formatter)
 		{
 			IptcRecord = iptcRecord;
@@ -70,7 +70,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IptcRecord iptcRecord):
 												base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-													bIsReadOnly, EType.String, formatter)
+													bIsReadOnly, EType.typeString, formatter)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -118,7 +118,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IptcRecord iptcRecord,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														false, EType.String, formatter, null, objNullValue)
+														false, EType.typeString, formatter, null, objNullValue)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -126,7 +126,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IptcRecord iptcRecord,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														bIsReadOnly, EType.String, formatter, null,
+														bIsReadOnly, EType.typeString, formatter, null,
 														objNullValue)
 		{
 			IptcRecord = iptcRecord;
@@ -140,7 +140,7 @@ namespace SelveVia.ScavPI.ImageDetails
 							IptcRecord iptcRecord, ConverterBase converter): base(sMetadataGroup,
 																					sMetadataNamespace,
 																					sTerm, iTagID, false,
-																					EType.String, null,
+																					EType.typeString, null,
 																					converter)
 		{
 			IptcRecord = iptcRecord;
@@ -149,7 +149,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, IptcRecord iptcRecord, ConverterBase converter):
 												base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-													bIsReadOnly, EType.String, null, converter)
+													bIsReadOnly, EType.typeString, null, converter)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -157,7 +157,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IptcRecord iptcRecord,
 							ConverterBase converter): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-															false, EType.String, formatter, converter)
+															false, EType.typeString, formatter, converter)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -165,7 +165,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							bool bIsReadOnly, FormatterBase formatter, IptcRecord iptcRecord,
 							ConverterBase converter): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-															bIsReadOnly, EType.String, formatter, converter)
+															bIsReadOnly, EType.typeString, formatter, converter)
 		{
 			IptcRecord = iptcRecord;
 		}
@@ -212,7 +212,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		internal IptcTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
 							FormatterBase formatter, IptcRecord iptcRecord, ConverterBase converter,
 							object objNullValue): base(sMetadataGroup, sMetadataNamespace, sTerm, iTagID,
-														false, EType.String, formatter, converter,
+														false, EType.typeString, formatter, converter,
 														objNullValue)
 		{
 			IptcRecord = iptcRecord;
@@ -223,7 +223,7 @@ namespace SelveVia.ScavPI.ImageDetails
 							ConverterBase converter, object objNullValue): base(sMetadataGroup,
 																				sMetadataNamespace, sTerm,
 																				iTagID, bIsReadOnly,
-																				EType.String, formatter,
+																				EType.typeString, formatter,
 																				converter, objNullValue)
 		{
 			IptcRecord = iptcRecord;

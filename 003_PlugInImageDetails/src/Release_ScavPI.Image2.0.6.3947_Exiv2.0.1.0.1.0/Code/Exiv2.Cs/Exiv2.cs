@@ -293,10 +293,10 @@ namespace SelveVia.ScavPI.ImageDetails
     public interface IExiv2LogCallback
     {
         [PreserveSig]
-        int WriteLogMessage([Out]LogCategory nCategory, [Out, MarshalAs(UnmanagedType.LPWStr)] String lpwstrMessage);
+        int WriteLogMessage(LogCategory nCategory, [MarshalAs(UnmanagedType.LPWStr)] String lpwstrMessage);
         
         [PreserveSig]
-        int WriteLogError([Out]LogCategory nCategory, [Out]Int16 nErrorCode, [Out, MarshalAs(UnmanagedType.LPWStr)] String lpwstrMessage, [Out, MarshalAs(UnmanagedType.LPWStr)] String lpwstrDetails, [Out, MarshalAs(UnmanagedType.LPWStr)] String lpwstrAdditionalInfo);
+        int WriteLogError(LogCategory nCategory, Int16 nErrorCode, [MarshalAs(UnmanagedType.LPWStr)] String lpwstrMessage, [MarshalAs(UnmanagedType.LPWStr)] String lpwstrDetails, [MarshalAs(UnmanagedType.LPWStr)] String lpwstrAdditionalInfo);
     }
 
     enum IfdId : ushort
@@ -347,7 +347,13 @@ namespace SelveVia.ScavPI.ImageDetails
         ricohIfdId,
         sanyoIfdId,
         jvcIfdId,
-        hpIfdId
+        hpIfdId,
+        // the names ExifTags uses
+        IFD0 = ifd0Id, Photo = exifIfdId, GPS = gpsIfdId, Interoperability = iopIfdId, IFD1 = ifd1Id,
+        Canon = canonIfdId, CanonCameraSettings = canonCsIfdId, CanonShot = canonSiIfdId, FujiFilm = fujiIfdId,
+        MinoltaMaker = minoltaIfdId, NikonType3 = nikon3IfdId, Olympus = olympusIfdId, PanasonicRaw = panasonicIfdId,
+        Pentax = pentaxIfdId, SigmaMaker = sigmaIfdId, Sony = sonyIfdId, CasioType2 = casioIfdId, Kodak = kodakIfdId,
+        Ricoh = ricohIfdId, Sanyo = sanyoIfdId, Jvc = jvcIfdId, PhotoMaker = hpIfdId
     }
 
     /// <summary>
@@ -357,7 +363,9 @@ namespace SelveVia.ScavPI.ImageDetails
     {
         invalidRecord,
         envelope,
-        application2
+        application2,
+        // the names IptcTags uses
+        Envelope = envelope, Application = application2
     }
 
     /// <summary>

@@ -102,9 +102,9 @@ namespace SelveVia.ScavPI.ImageDetails
         public static TagInfoCollection GetTags()
         {
             TagInfoCollection tags = new TagInfoCollection();
-            tags.Add(new TagInfoBase("Image", "Basic", "Width", true, EType.Int32));
-            tags.Add(new TagInfoBase("Image", "Basic", "Height", true, EType.Int32));
-            tags.Add(new TagInfoBase("Image", "Basic", "Thumbnail", true, EType.Binary));
+            tags.Add(new TagInfoBase("Image", "Basic", "Width", true, EType.typeNumeric));
+            tags.Add(new TagInfoBase("Image", "Basic", "Height", true, EType.typeNumeric));
+            tags.Add(new TagInfoBase("Image", "Basic", "Thumbnail", true, EType.typeBinary));
             return tags;
         }
 	}

@@ -6,7 +6,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-			type = ScavAPI.Data.EType.composite;
+			type = ScavAPI.Data.EType.typeStructure;
 
 			ScavAPI.Data.RawValueStructure structValue = new ScavAPI.Data.RawValueStructure();
 
@@ -16,7 +16,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			UInt16 uiColorantType = GetUInt16(_bytes, iIndex);
 			ScavAPI.Data.AlternateDesc descColor = new ScavAPI.Data.AlternateDesc();
-			descColor.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(UInt16)0));
+			descColor.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(object)(UInt16)0));
 			descColor.Values.Add(new ScavAPI.Data.RawValueEx("ITU-R BT.709",(UInt16)1));
 			descColor.Values.Add(new ScavAPI.Data.RawValueEx("SMPTE RP145-1994",(UInt16)2));
 			descColor.Values.Add(new ScavAPI.Data.RawValueEx("EBU Tech.3213-E",(UInt16)3));
@@ -28,7 +28,7 @@ namespace SelveVia.ScavPI.ImageDetails
 			if (uiChannels > 0)
 			{
 				ScavAPI.Data.RawValueCollection arrCoordinates = new ScavAPI.Data.RawValueCollection();
-				arrCoordinates.CurrentType = ScavAPI.Data.EType.composite;
+				arrCoordinates.CurrentType = ScavAPI.Data.EType.typeStructure;
 				for (UInt16 i = 0; i < uiChannels; i++)
 				{
 					ScavAPI.Data.RawValueStructure xy = new ScavAPI.Data.RawValueStructure();

@@ -14,12 +14,12 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			if (m_TextMode == ICCTextMode.String)
 			{
-				type = ScavAPI.Data.EType.String;
+				type = ScavAPI.Data.EType.typeString;
 				return strASCIIInvariantDescription;
 			}
 			else
 			{
-				type = ScavAPI.Data.EType.composite;
+				type = ScavAPI.Data.EType.typeStructure;
 				ScavAPI.Data.RawValueStructure structResult = new ScavAPI.Data.RawValueStructure();
 
 				structResult.Add("ASCII", new ScavAPI.Data.RawValueEx(strASCIIInvariantDescription));

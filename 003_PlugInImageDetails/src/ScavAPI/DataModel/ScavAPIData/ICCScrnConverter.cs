@@ -6,7 +6,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-			type = ScavAPI.Data.EType.composite;
+			type = ScavAPI.Data.EType.typeStructure;
 
 			ScavAPI.Data.RawValueStructure structValue = new ScavAPI.Data.RawValueStructure();
 
@@ -14,7 +14,7 @@ namespace SelveVia.ScavPI.ImageDetails
 			ScavAPI.Data.RawValueStructure structFlags = new ScavAPI.Data.RawValueStructure();
 			structFlags.Add("Use Printer Default Screens", new ScavAPI.Data.RawValueEx((uiFlags & 0x01) == 0x01));
 			ScavAPI.Data.AlternateDesc descFreq = new ScavAPI.Data.AlternateDesc();
-			descFreq.Values.Add(new ScavAPI.Data.RawValueEx("Lines/cm", (UInt32)0));
+			descFreq.Values.Add(new ScavAPI.Data.RawValueEx("Lines/cm", (object)(UInt32)0));
 			descFreq.Values.Add(new ScavAPI.Data.RawValueEx("Lines/inch", (UInt32)1));
 			descFreq.DefaultValue = new ScavAPI.Data.RawValueEx((uiFlags >> 1) & 0x01);
 			structFlags.Add("Frequency units in", new ScavAPI.Data.RawValueEx(descFreq));
@@ -28,7 +28,7 @@ namespace SelveVia.ScavPI.ImageDetails
 			if (uiChannels != 0)
 			{
 				ScavAPI.Data.RawValueCollection arrScreening = new ScavAPI.Data.RawValueCollection();
-				arrScreening.CurrentType = ScavAPI.Data.EType.composite;
+				arrScreening.CurrentType = ScavAPI.Data.EType.typeStructure;
 				for (UInt16 i = 0; i < uiChannels; i++)
 				{
 					ScavAPI.Data.RawValueStructure fatStructValueembedded = new ScavAPI.Data.RawValueStructure();
@@ -38,7 +38,7 @@ namespace SelveVia.ScavPI.ImageDetails
 					iIndex += 4;
 					UInt32 uiShape = GetUInt32(_bytes, iIndex);
 					ScavAPI.Data.AlternateDesc descShape = new ScavAPI.Data.AlternateDesc();
-					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Unknown", (UInt32)0));
+					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Unknown", (object)(UInt32)0));
 					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Printer default", (UInt32)1));
 					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Round", (UInt32)2));
 					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Diamond", (UInt32)3));

@@ -6,7 +6,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-			type = ScavAPI.Data.EType.composite;
+			type = ScavAPI.Data.EType.typeStructure;
 
 			ScavAPI.Data.RawValueStructure structValue = new ScavAPI.Data.RawValueStructure();
 
@@ -17,7 +17,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			UInt32 uiIluminantType = GetUInt32(_bytes, iIndex);
 			ScavAPI.Data.AlternateDesc descIluminantType = new ScavAPI.Data.AlternateDesc();
-			descIluminantType.Values.Add(new ScavAPI.Data.RawValueEx("unknown", (UInt32)0));
+			descIluminantType.Values.Add(new ScavAPI.Data.RawValueEx("unknown", (object)(UInt32)0));
 			descIluminantType.Values.Add(new ScavAPI.Data.RawValueEx("D50", (UInt32)1));
 			descIluminantType.Values.Add(new ScavAPI.Data.RawValueEx("D65", (UInt32)2));
 			descIluminantType.Values.Add(new ScavAPI.Data.RawValueEx("D93", (UInt32)3));

@@ -8,7 +8,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
 			iIndex += 4;
-			type = ScavAPI.Data.EType.String;
+			type = ScavAPI.Data.EType.typeString;
 			return System.Text.Encoding.ASCII.GetString(_bytes, iIndex, _bytes.Length - 1 - iIndex);
 		}
 	}

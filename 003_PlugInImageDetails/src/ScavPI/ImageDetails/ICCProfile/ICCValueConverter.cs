@@ -181,7 +181,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		protected ScavAPI.Data.RawValueCollection GetS15Fixed16Array(byte[] _bytes, int iIndex, int iCount)
 		{
 			ScavAPI.Data.RawValueCollection _values = new ScavAPI.Data.RawValueCollection();
-			_values.CurrentType = ScavAPI.Data.EType.Numeric;
+			_values.CurrentType = ScavAPI.Data.EType.typeNumeric;
 
 			for(uint iLoop1 = (uint)iCount, _offset = 0; _offset < iLoop1 ; ++_offset)
 			{
@@ -200,7 +200,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		protected ScavAPI.Data.RawValueCollection GetU16Fixed16Array(byte[] _bytes, int iIndex, int iCount)
 		{
 			ScavAPI.Data.RawValueCollection _values = new ScavAPI.Data.RawValueCollection();
-			_values.CurrentType = ScavAPI.Data.EType.Numeric;
+			_values.CurrentType = ScavAPI.Data.EType.typeNumeric;
 
 			for(uint iLoop1 = (uint)iCount, _offset = 0; _offset < iLoop1 ; ++_offset)
 			{
@@ -213,7 +213,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 		protected override object Convert(object objValue, out ScavAPI.Data.EType type, ConvertDirection _direction)
 		{
-			type = ScavAPI.Data.EType.Text;
+			type = ScavAPI.Data.EType.typeString;
 			byte[] bytes;
 
 			if(objValue is string)
@@ -244,18 +244,18 @@ namespace SelveVia.ScavPI.ImageDetails
 			if(objValue is string)
 			{
 				bytes = GetByteArray(objValue as string);
-				type = ScavAPI.Data.EType.Binary;
+				type = ScavAPI.Data.EType.typeBinary;
 				return new ScavAPI.Data.RawValueBinary(bytes);
 			}
 			else if(objValue is byte[])
 			{
 				bytes = (byte[])objValue;
-				type = ScavAPI.Data.EType.Binary;
+				type = ScavAPI.Data.EType.typeBinary;
 				return new ScavAPI.Data.RawValueBinary(bytes);
 			}
 			else
 			{
-				type = ScavAPI.Data.EType.Text;
+				type = ScavAPI.Data.EType.typeString;
 				return objValue;
 			}
 		}
@@ -277,7 +277,7 @@ namespace SelveVia.ScavPI.ImageDetails
 				bytes = (byte[])objValue;
 			}
 
-			type = ScavAPI.Data.EType.Text;
+			type = ScavAPI.Data.EType.typeString;
 			return (bytes != null) ? GetString(bytes) : "";
 		}
 	}
@@ -298,7 +298,7 @@ namespace SelveVia.ScavPI.ImageDetails
 				bytes = (byte[])objValue;
 			}
 
-			type = ScavAPI.Data.EType.Boolean;
+			type = ScavAPI.Data.EType.typeBool;
 			return (bytes != null && bytes.Length > 0 && bytes[0] == 1);
 		}
 	}
@@ -309,7 +309,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		{
 			uint _flags = System.Convert.ToUInt32(objValue);
 
-			type = ScavAPI.Data.EType.Composite;
+			type = ScavAPI.Data.EType.typeStructure;
 			ScavAPI.Data.RawValueStructure _values = new ScavAPI.Data.RawValueStructure();
 
 			// 1st bit on embedded profile
@@ -339,31 +339,31 @@ namespace SelveVia.ScavPI.ImageDetails
 			}
 
 			ushort _attributes = GetUInt16(bytes,0);
-			type = ScavAPI.Data.EType.Composite;
+			type = ScavAPI.Data.EType.typeStructure;
 
 			ScavAPI.Data.RawValueStructure _profileAttributes = new ScavAPI.Data.RawValueStructure();
 
 			ScavAPI.Data.AlternateDesc _attributeType = new ScavAPI.Data.AlternateDesc();
 
-			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Reflective",(ushort)0));
+			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Reflective",(object)(ushort)0));
 			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Transparency", (ushort)1));
 			_attributeType.DefaultValue = new ScavAPI.Data.RawValueEx((ushort)((_attributes >> 0) & 0x0001));
 			_profileAttributes.Add("1",new ScavAPI.Data.RawValueEx(_attributeType));
 
 			_attributeType = new ScavAPI.Data.AlternateDesc();
-			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Glossy",(ushort)0));
+			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Glossy",(object)(ushort)0));
 			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Matte", (ushort)1));
 			_attributeType.DefaultValue = new ScavAPI.Data.RawValueEx((ushort)((_attributes >> 1) & 0x0001));
 			_profileAttributes.Add("2",new ScavAPI.Data.RawValueEx(_attributeType));
 
 			_attributeType = new ScavAPI.Data.AlternateDesc();
-			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Positive",(ushort)0));
+			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Positive",(object)(ushort)0));
 			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Negative", (ushort)1));
 			_attributeType.DefaultValue = new ScavAPI.Data.RawValueEx((ushort)((_attributes >> 2) & 0x0001));
 			_profileAttributes.Add("3",new ScavAPI.Data.RawValueEx(_attributeType));
 
 			_attributeType = new ScavAPI.Data.AlternateDesc();
-			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Color",(ushort)0));
+			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Color",(object)(ushort)0));
 			_attributeType.Values.Add(new ScavAPI.Data.RawValueEx("Black & White", (ushort)1));
 			_attributeType.DefaultValue = new ScavAPI.Data.RawValueEx((ushort)((_attributes >> 3) & 0x0001));
 			_profileAttributes.Add("4",new ScavAPI.Data.RawValueEx(_attributeType));
@@ -378,14 +378,14 @@ namespace SelveVia.ScavPI.ImageDetails
 		{
             try
             {
-                type = ScavAPI.Data.EType.DateTime;
+                type = ScavAPI.Data.EType.typeDateTime;
                 return GetDateTime(_bytes, iIndex);
             }
             catch (System.Exception ex)
             {
                 ScavAPI.Log.Log.FMLog.WriteLogException(ex);
             }
-            type = ScavAPI.Data.EType.Binary;
+            type = ScavAPI.Data.EType.typeBinary;
             return _bytes;
 		}
 	}
@@ -394,7 +394,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-            type = ScavAPI.Data.EType.Text;
+            type = ScavAPI.Data.EType.typeString;
 			return System.Text.Encoding.ASCII.GetString(_bytes,iIndex,_bytes.Length-1-iIndex);
 		}
 	}
@@ -403,7 +403,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-            type = ScavAPI.Data.EType.Text;
+            type = ScavAPI.Data.EType.typeString;
 			return GetString(_bytes,iIndex,_bytes.Length-1-iIndex);
 		}
 	}
@@ -417,12 +417,12 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			if(_flags == 0)
 			{
-                type = ScavAPI.Data.EType.Text;
+                type = ScavAPI.Data.EType.typeString;
 				return GetString(_bytes,iIndex,_bytes.Length-iIndex);
 			}
 			else
 			{
-                type = ScavAPI.Data.EType.Binary;
+                type = ScavAPI.Data.EType.typeBinary;
 				return new ScavAPI.Data.RawValueBinary(GetBytes(_bytes,iIndex));
 			}
 		}
@@ -432,7 +432,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-            type = ScavAPI.Data.EType.Composite;
+            type = ScavAPI.Data.EType.typeStructure;
 			return GetXYZNumber(_bytes,iIndex);
 		}
 	}
@@ -444,9 +444,9 @@ namespace SelveVia.ScavPI.ImageDetails
 			uint _flags = GetUInt32(_bytes,iIndex);
 			iIndex += 4;
 
-            type = ScavAPI.Data.EType.Array;
+            type = ScavAPI.Data.EType.typeArray;
 			ScavAPI.Data.RawValueCollection _values = new ScavAPI.Data.RawValueCollection();
-			_values.CurrentType = ScavAPI.Data.EType.Double;
+			_values.CurrentType = ScavAPI.Data.EType.typeFloating;
 
 			for(uint iLoop1 = (uint)(_bytes.Length-iIndex) / 2, _offset = 0; _offset < iLoop1 ; ++_offset)
 			{
@@ -461,7 +461,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-            type = ScavAPI.Data.EType.Array;
+            type = ScavAPI.Data.EType.typeArray;
 			return GetS15Fixed16Array(_bytes,iIndex);
 		}
 	}
@@ -470,12 +470,12 @@ namespace SelveVia.ScavPI.ImageDetails
 	{
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
-            type = ScavAPI.Data.EType.Composite;
+            type = ScavAPI.Data.EType.typeStructure;
 			ScavAPI.Data.RawValueStructure _values = new ScavAPI.Data.RawValueStructure();
 
 			uint iEnum = GetUInt32(_bytes, iIndex);
 			ScavAPI.Data.AlternateDesc _altDesc = new ScavAPI.Data.AlternateDesc();
-			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(uint)0));
+			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(object)(uint)0));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("CIE 1931", (uint)1));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("CIE 1964", (uint)2));
 			_altDesc.DefaultValue = new ScavAPI.Data.RawValueEx(iEnum);
@@ -487,7 +487,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			iEnum = GetUInt32(_bytes, iIndex);
 			_altDesc = new ScavAPI.Data.AlternateDesc();
-			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(uint)0));
+			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("Unknown",(object)(uint)0));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("0/45 or 45/0",(uint)1));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("0/d or d/0",(uint)2));
 			_altDesc.DefaultValue = new ScavAPI.Data.RawValueEx(iEnum);
@@ -502,7 +502,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
 			iEnum = GetUInt32(_bytes, iIndex);
 			_altDesc = new ScavAPI.Data.AlternateDesc();
-			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("unknown",(uint)0));
+			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("unknown",(object)(uint)0));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("D50",(uint)1));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("D65",(uint)2));
 			_altDesc.Values.Add(new ScavAPI.Data.RawValueEx("D93",(uint)3));

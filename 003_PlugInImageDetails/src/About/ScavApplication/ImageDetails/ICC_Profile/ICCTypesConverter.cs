@@ -37,7 +37,7 @@ namespace SelveVia.ScavPI.ImageDetails
 				}
 				else
 				{
-					type = ScavAPI.Data.EType.ByteArray;
+					type = ScavAPI.Data.EType.typeBinary;
 					return new ScavAPI.Data.RawValueBinary(arrBytes);
 				}
 			}

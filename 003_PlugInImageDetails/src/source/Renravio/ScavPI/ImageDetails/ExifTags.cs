@@ -49,7 +49,7 @@ namespace SelveVia.ScavPI
                                 "InteroperabilityIndex",
                                 1,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Interoperability);
         info.Properties.Add("Key", "Exif.Iop.InteroperabilityIndex");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -62,7 +62,7 @@ namespace SelveVia.ScavPI
                                 "InteroperabilityVersion",
                                 2,
                                 false,
-                                EType.UNDEFINED, 
+                                EType.typeString, 
                                 new VersionFormatter(),
                                 IfdId.Interoperability);
         info.Properties.Add("Key", "Exif.Iop.InteroperabilityVersion");
@@ -76,7 +76,7 @@ namespace SelveVia.ScavPI
                                 "RelatedImageFileFormat",
                                 4096,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Interoperability);
         info.Properties.Add("Key", "Exif.Iop.RelatedImageFileFormat");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -89,7 +89,7 @@ namespace SelveVia.ScavPI
                                 "RelatedImageWidth",
                                 4097,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Interoperability);
         info.Properties.Add("Key", "Exif.Iop.RelatedImageWidth");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -102,7 +102,7 @@ namespace SelveVia.ScavPI
                                 "RelatedImageLength",
                                 4098,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Interoperability);
         info.Properties.Add("Key", "Exif.Iop.RelatedImageLength");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -117,7 +117,7 @@ namespace SelveVia.ScavPI
                                 "ProcessingSoftware",
                                 11,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ProcessingSoftware");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -130,7 +130,7 @@ namespace SelveVia.ScavPI
                                 "NewSubfileType",
                                 254,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.NewSubfileType");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -151,7 +151,7 @@ namespace SelveVia.ScavPI
                                 "ImageWidth",
                                 256,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ImageWidth");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -164,7 +164,7 @@ namespace SelveVia.ScavPI
                                 "ImageLength",
                                 257,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ImageLength");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -177,7 +177,7 @@ namespace SelveVia.ScavPI
                                 "BitsPerSample",
                                 258,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.BitsPerSample");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -190,7 +190,7 @@ namespace SelveVia.ScavPI
                                 "Compression",
                                 259,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Compression");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -203,7 +203,7 @@ namespace SelveVia.ScavPI
                                 "PhotometricInterpretation",
                                 262,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.PhotometricInterpretation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -240,7 +240,7 @@ namespace SelveVia.ScavPI
                                 "FillOrder",
                                 266,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.FillOrder");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -253,7 +253,7 @@ namespace SelveVia.ScavPI
                                 "DocumentName",
                                 269,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.DocumentName");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -266,7 +266,7 @@ namespace SelveVia.ScavPI
                                 "ImageDescription",
                                 270,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ImageDescription");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -279,7 +279,7 @@ namespace SelveVia.ScavPI
                                 "Make",
                                 271,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Make");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -292,7 +292,7 @@ namespace SelveVia.ScavPI
                                 "Model",
                                 272,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Model");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -305,7 +305,7 @@ namespace SelveVia.ScavPI
                                 "StripOffsets",
                                 273,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.StripOffsets");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -318,7 +318,7 @@ namespace SelveVia.ScavPI
                                 "Orientation",
                                 274,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Orientation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -331,7 +331,7 @@ namespace SelveVia.ScavPI
                                 "SamplesPerPixel",
                                 277,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.SamplesPerPixel");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -344,7 +344,7 @@ namespace SelveVia.ScavPI
                                 "RowsPerStrip",
                                 278,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.RowsPerStrip");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -357,7 +357,7 @@ namespace SelveVia.ScavPI
                                 "StripByteCounts",
                                 279,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.StripByteCounts");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -386,7 +386,7 @@ namespace SelveVia.ScavPI
                                 "XResolution",
                                 282,
                                 false, 
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.XResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -399,7 +399,7 @@ namespace SelveVia.ScavPI
                                 "YResolution",
                                 283,
                                 false, 
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.YResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -412,7 +412,7 @@ namespace SelveVia.ScavPI
                                 "PlanarConfiguration",
                                 284,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.PlanarConfiguration");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -481,7 +481,7 @@ namespace SelveVia.ScavPI
                                 "T4Options",
                                 292,
                                 false,
-                                EType.USTRING,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.NullValue = new TiffT4Options(0);
         m_List.Add(info);
@@ -493,7 +493,7 @@ namespace SelveVia.ScavPI
                                 "T6Options",
                                 293,
                                 false,
-                                EType.USTRING,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.NullValue = new TiffT6Options(0);
         m_List.Add(info);
@@ -505,7 +505,7 @@ namespace SelveVia.ScavPI
                                 "ResolutionUnit",
                                 296,
                                 false,
-                                EType.BASE, 
+                                EType.typeNumeric, 
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ResolutionUnit");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -534,7 +534,7 @@ namespace SelveVia.ScavPI
                                 "TransferFunction",
                                 301,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.TransferFunction");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -547,7 +547,7 @@ namespace SelveVia.ScavPI
                                 "Software",
                                 305,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Software");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -560,7 +560,7 @@ namespace SelveVia.ScavPI
                                 "DateTime",
                                 306,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.DateTime");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -575,7 +575,7 @@ namespace SelveVia.ScavPI
                                 "Artist",
                                 315,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Artist");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -588,7 +588,7 @@ namespace SelveVia.ScavPI
                                 "HostComputer",
                                 316,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.HostComputer");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -609,7 +609,7 @@ namespace SelveVia.ScavPI
                                 "WhitePoint",
                                 318,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.WhitePoint");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -622,7 +622,7 @@ namespace SelveVia.ScavPI
                                 "PrimaryChromaticities",
                                 319,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.PrimaryChromaticities");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -779,7 +779,7 @@ namespace SelveVia.ScavPI
                                 "TransferRange",
                                 342,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.TransferRange");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -898,7 +898,7 @@ namespace SelveVia.ScavPI
                                 "JPEGProc",
                                 512,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.JPEGProc");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -911,7 +911,7 @@ namespace SelveVia.ScavPI
                                 "JPEGInterchangeFormat",
                                 513,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.JPEGInterchangeFormat");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -924,7 +924,7 @@ namespace SelveVia.ScavPI
                                 "JPEGInterchangeFormatLength",
                                 514,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.JPEGInterchangeFormatLength");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -985,7 +985,7 @@ namespace SelveVia.ScavPI
                                 "YCbCrCoefficients",
                                 529,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.YCbCrCoefficients");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -998,7 +998,7 @@ namespace SelveVia.ScavPI
                                 "YCbCrSubSampling",
                                 530,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.YCbCrSubSampling");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -1012,7 +1012,7 @@ namespace SelveVia.ScavPI
                                 "YCbCrPositioning",
                                 531,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.YCbCrPositioning");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -1025,7 +1025,7 @@ namespace SelveVia.ScavPI
                                 "ReferenceBlackWhite",
                                 532,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ReferenceBlackWhite");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -1046,7 +1046,7 @@ namespace SelveVia.ScavPI
                                 "Rating",
                                 18246,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Rating");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -1059,7 +1059,7 @@ namespace SelveVia.ScavPI
                                 "RatingPercent",
                                 18249,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.RatingPercent");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -1128,7 +1128,7 @@ namespace SelveVia.ScavPI
                                 "CFARepeatPatternDim",
                                 33421,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.CFARepeatPatternDim");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -1141,7 +1141,7 @@ namespace SelveVia.ScavPI
                                 "CFAPattern2",
                                 33422,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.CFAPattern");
         info.Properties.Add("RawType", TypeId.unsignedByte);
@@ -1154,7 +1154,7 @@ namespace SelveVia.ScavPI
                                 "BatteryLevel",
                                 33423,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.BatteryLevel");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -1167,7 +1167,7 @@ namespace SelveVia.ScavPI
                                 "Copyright",
                                 33432,
                                 false,
-                                EType.USTRING,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.Copyright");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -1437,7 +1437,7 @@ namespace SelveVia.ScavPI
                                 "ImageResources",
                                 34377,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.ImageResources");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -1450,7 +1450,7 @@ namespace SelveVia.ScavPI
                                 "InterColorProfile",
                                 34675,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.InterColorProfile");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -1519,7 +1519,7 @@ namespace SelveVia.ScavPI
                                 "TIFFEPStandardID",
                                 37398,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.TIFFEPStandardID");
         info.Properties.Add("RawType", TypeId.unsignedByte);
@@ -2205,7 +2205,7 @@ namespace SelveVia.ScavPI
                                 "ImageSourceData",
                                 37724,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.IFD0);
         m_List.Add(info);
 
@@ -2216,7 +2216,7 @@ namespace SelveVia.ScavPI
                                 "XPTitle",
                                 40091,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0,
                                 new UCS2StringConverter());
         info.Properties.Add("Key", "Exif.Image.XPTitle");
@@ -2230,7 +2230,7 @@ namespace SelveVia.ScavPI
                                 "XPComment",
                                 40092,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0,
                                 new UCS2StringConverter());
         info.Properties.Add("Key", "Exif.Image.XPComment");
@@ -2244,7 +2244,7 @@ namespace SelveVia.ScavPI
                                 "XPAuthor",
                                 40093,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0,
                                 new UCS2StringConverter());
         info.Properties.Add("Key", "Exif.Image.XPAuthor");
@@ -2258,7 +2258,7 @@ namespace SelveVia.ScavPI
                                 "XPKeywords",
                                 40094,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0,
                                 new UCS2StringConverter());
         info.Properties.Add("Key", "Exif.Image.XPKeywords");
@@ -2272,7 +2272,7 @@ namespace SelveVia.ScavPI
                                 "XPSubject",
                                 40095,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0,
                                 new UCS2StringConverter());
         info.Properties.Add("Key", "Exif.Image.XPSubject");
@@ -2288,7 +2288,7 @@ namespace SelveVia.ScavPI
                                 "CustomRendered",
                                 41985,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.CustomRendered");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2301,7 +2301,7 @@ namespace SelveVia.ScavPI
                                 "ExposureMode",
                                 41986,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.ExposureMode");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2314,7 +2314,7 @@ namespace SelveVia.ScavPI
                                 "WhiteBalance",
                                 41987,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.WhiteBalance");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2327,7 +2327,7 @@ namespace SelveVia.ScavPI
                                 "DigitalZoomRatio",
                                 41988,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.DigitalZoomRatio");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2340,7 +2340,7 @@ namespace SelveVia.ScavPI
                                 "FocalLengthIn35mmFilm",
                                 41989,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.FocalLengthIn35mmFilm");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2353,7 +2353,7 @@ namespace SelveVia.ScavPI
                                 "SceneCaptureType",
                                 41990,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.SceneCaptureType");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2366,7 +2366,7 @@ namespace SelveVia.ScavPI
                                 "GainControl",
                                 41991,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.GainControl");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2379,7 +2379,7 @@ namespace SelveVia.ScavPI
                                 "Contrast",
                                 41992,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.Contrast");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2392,7 +2392,7 @@ namespace SelveVia.ScavPI
                                 "Saturation",
                                 41993,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.Saturation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2405,7 +2405,7 @@ namespace SelveVia.ScavPI
                                 "Sharpness",
                                 41994,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Photo.Sharpness");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2418,7 +2418,7 @@ namespace SelveVia.ScavPI
                                 "PrintImageMatching",
                                 50341,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.IFD0);
         info.Properties.Add("Key", "Exif.Image.PrintImageMatching");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2440,7 +2440,7 @@ namespace SelveVia.ScavPI
                                 "ExposureTime",
                                 33434,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Formatter = new ExposureTimeValueFormatter();
         info.Properties.Add("Key", "Exif.Photo.ExposureTime");
@@ -2454,7 +2454,7 @@ namespace SelveVia.ScavPI
                                 "FNumber",
                                 33437,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
 
 
@@ -2473,7 +2473,7 @@ namespace SelveVia.ScavPI
                                 "ExposureProgram",
                                 34850,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ExposureProgram");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2486,7 +2486,7 @@ namespace SelveVia.ScavPI
                                 "SpectralSensitivity",
                                 34852,
                                 false,
-                                EType.ASCII ,
+                                EType.typeString ,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SpectralSensitivity");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2499,7 +2499,7 @@ namespace SelveVia.ScavPI
                                 "ISOSpeedRatings",
                                 34855,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ISOSpeedRatings");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2512,7 +2512,7 @@ namespace SelveVia.ScavPI
                                 "OECF",
                                 34856,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.OECF");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2549,7 +2549,7 @@ namespace SelveVia.ScavPI
                                 "ExifVersion",
                                 36864,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ExifVersion");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2563,7 +2563,7 @@ namespace SelveVia.ScavPI
                                 "DateTimeOriginal",
                                 36867,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.DateTimeOriginal");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2578,7 +2578,7 @@ namespace SelveVia.ScavPI
                                 "DateTimeDigitized",
                                 36868,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.DateTimeDigitized");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2593,7 +2593,7 @@ namespace SelveVia.ScavPI
                                 "ComponentsConfiguration",
                                 37121,
                                 false,
-                                EType.UNDEFINED, 
+                                EType.typeString, 
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ComponentsConfiguration");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2607,7 +2607,7 @@ namespace SelveVia.ScavPI
                                 "CompressedBitsPerPixel",
                                 37122,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.CompressedBitsPerPixel");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2620,7 +2620,7 @@ namespace SelveVia.ScavPI
                                 "ShutterSpeedValue",
                                 37377,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ShutterSpeedValue");
         info.Formatter = new ShutterSpeedApexValueFormatter();
@@ -2634,7 +2634,7 @@ namespace SelveVia.ScavPI
                                 "ApertureValue",
                                 37378,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ApertureValue");
         info.Formatter = new RationalFormatter(RationalFormatter.Mode.ASDECIMAL, 1);
@@ -2648,7 +2648,7 @@ namespace SelveVia.ScavPI
                                 "BrightnessValue",
                                 37379,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.BrightnessValue");
         info.Properties.Add("RawType", TypeId.signedRational);
@@ -2661,7 +2661,7 @@ namespace SelveVia.ScavPI
                                 "ExposureBiasValue",
                                 37380,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ExposureBiasValue");
         info.Properties.Add("RawType", TypeId.signedRational);
@@ -2674,7 +2674,7 @@ namespace SelveVia.ScavPI
                                 "MaxApertureValue",
                                 37381,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.MaxApertureValue");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2687,7 +2687,7 @@ namespace SelveVia.ScavPI
                                 "SubjectDistance",
                                 37382,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubjectDistance");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2700,7 +2700,7 @@ namespace SelveVia.ScavPI
                                 "MeteringMode",
                                 37383,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.MeteringMode");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2713,7 +2713,7 @@ namespace SelveVia.ScavPI
                                 "LightSource",
                                 37384,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.LightSource");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2726,7 +2726,7 @@ namespace SelveVia.ScavPI
                                 "Flash",
                                 37385,
                                 false,
-                                EType.USTRING,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.Flash");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2740,7 +2740,7 @@ namespace SelveVia.ScavPI
                                 "FocalLength",
                                 37386,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Formatter = new RationalFormatter(RationalFormatter.Mode.ASDECIMAL, 1);
         info.Properties.Add("Key", "Exif.Photo.FocalLength");
@@ -2761,7 +2761,7 @@ namespace SelveVia.ScavPI
                                     "Exif",
                                     "ImageNumber",
                                     37393,
-                                    EType.BASE,
+                                    EType.typeNumeric,
                                     IfdId.Photo));
 
 
@@ -2778,7 +2778,7 @@ namespace SelveVia.ScavPI
                                     "Exif",
                                     "ImageHistory",
                                     37395,
-                                    EType.ASCII,
+                                    EType.typeString,
                                     IfdId.Photo));
 
 
@@ -2788,7 +2788,7 @@ namespace SelveVia.ScavPI
                                 "SubjectArea",
                                 37396,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubjectArea");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2809,7 +2809,7 @@ namespace SelveVia.ScavPI
                                 "MakerNote",
                                 37500,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.MakerNote");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2822,7 +2822,7 @@ namespace SelveVia.ScavPI
                                 "UserComment",
                                 37510,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo,
                                 new UserCommentConverter());
         info.Properties.Add("Key", "Exif.Photo.UserComment");
@@ -2836,7 +2836,7 @@ namespace SelveVia.ScavPI
                                 "SubSecTime",
                                 37520,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubSecTime");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2849,7 +2849,7 @@ namespace SelveVia.ScavPI
                                 "SubSecTimeOriginal",
                                 37521,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubSecTimeOriginal");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2862,7 +2862,7 @@ namespace SelveVia.ScavPI
                                 "SubSecTimeDigitized",
                                 37522,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubSecTimeDigitized");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2875,7 +2875,7 @@ namespace SelveVia.ScavPI
                                 "FlashpixVersion",
                                 40960,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FlashpixVersion");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2889,7 +2889,7 @@ namespace SelveVia.ScavPI
                                 "ColorSpace",
                                 40961,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ColorSpace");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -2902,7 +2902,7 @@ namespace SelveVia.ScavPI
                                 "PixelXDimension",
                                 40962,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.PixelXDimension");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -2915,7 +2915,7 @@ namespace SelveVia.ScavPI
                                 "PixelYDimension",
                                 40963,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);    
         info.Properties.Add("Key", "Exif.Photo.PixelYDimension");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -2928,7 +2928,7 @@ namespace SelveVia.ScavPI
                                 "RelatedSoundFile",
                                 40964,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.RelatedSoundFile");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -2941,7 +2941,7 @@ namespace SelveVia.ScavPI
                                 "FlashEnergy",
                                 41483,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FlashEnergy");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2954,7 +2954,7 @@ namespace SelveVia.ScavPI
                                 "SpatialFrequencyResponse",
                                 41484,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SpatialFrequencyResponse");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -2967,7 +2967,7 @@ namespace SelveVia.ScavPI
                                 "FocalPlaneXResolution",
                                 41486,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FocalPlaneXResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2980,7 +2980,7 @@ namespace SelveVia.ScavPI
                                 "FocalPlaneYResolution",
                                 41487,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FocalPlaneYResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -2993,7 +2993,7 @@ namespace SelveVia.ScavPI
                                 "FocalPlaneResolutionUnit",
                                 41488,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FocalPlaneResolutionUnit");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3006,7 +3006,7 @@ namespace SelveVia.ScavPI
                                 "SubjectLocation",
                                 41492,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubjectLocation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3019,7 +3019,7 @@ namespace SelveVia.ScavPI
                                 "ExposureIndex",
                                 41493,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ExposureIndex");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3032,7 +3032,7 @@ namespace SelveVia.ScavPI
                                 "SensingMethod",
                                 41495,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SensingMethod");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3045,7 +3045,7 @@ namespace SelveVia.ScavPI
                                 "FileSource",
                                 41728,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FileSource");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3058,7 +3058,7 @@ namespace SelveVia.ScavPI
                                 "SceneType",
                                 41729,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SceneType");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3071,7 +3071,7 @@ namespace SelveVia.ScavPI
                                 "CFAPattern",
                                 41730,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.CFAPattern");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3084,7 +3084,7 @@ namespace SelveVia.ScavPI
                                 "DeviceSettingDescription",
                                 41995,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.DeviceSettingDescription");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3097,7 +3097,7 @@ namespace SelveVia.ScavPI
                                 "SubjectDistanceRange",
                                 41996,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SubjectDistanceRange");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3110,7 +3110,7 @@ namespace SelveVia.ScavPI
                                 "ImageUniqueID",
                                 42016,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ImageUniqueID");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3354,7 +3354,7 @@ namespace SelveVia.ScavPI
                                 "XResolution",
                                 282,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.XResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3367,7 +3367,7 @@ namespace SelveVia.ScavPI
                                 "YResolution",
                                 283,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.YResolution");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3380,7 +3380,7 @@ namespace SelveVia.ScavPI
                                 "ResolutionUnit",
                                 296,
                                 false,
-                                EType.BASE, 
+                                EType.typeNumeric, 
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.ResolutionUnit");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3393,7 +3393,7 @@ namespace SelveVia.ScavPI
                                 "Compression",
                                 259,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.Compression");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3406,7 +3406,7 @@ namespace SelveVia.ScavPI
                                 "JPEGInterchangeFormat",
                                 513,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.JPEGInterchangeFormat");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -3419,7 +3419,7 @@ namespace SelveVia.ScavPI
                                 "JPEGInterchangeFormatLength",
                                 514,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.JPEGInterchangeFormatLength");
         info.Properties.Add("RawType", TypeId.unsignedLong);
@@ -3432,7 +3432,7 @@ namespace SelveVia.ScavPI
                                 "Orientation",
                                 274,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.Orientation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3445,7 +3445,7 @@ namespace SelveVia.ScavPI
                                 "YCbCrPositioning",
                                 531,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.YCbCrPositioning");
         info.Properties.Add("RawType", TypeId.unsignedShort);
@@ -3458,7 +3458,7 @@ namespace SelveVia.ScavPI
                                 "Make",
                                 271,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.Make");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3471,7 +3471,7 @@ namespace SelveVia.ScavPI
                                 "Model",
                                 272,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.Model");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3484,7 +3484,7 @@ namespace SelveVia.ScavPI
                                 "DateTime",
                                 306,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.IFD1);
         info.Properties.Add("Key", "Exif.Image.DateTime");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3502,7 +3502,7 @@ namespace SelveVia.ScavPI
                                 "GPSVersionID",
                                 0,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new GPSVersionFormatter(),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSVersionID");
@@ -3516,7 +3516,7 @@ namespace SelveVia.ScavPI
                                 "GPSLatitudeRef",
                                 1,
                                 false,
-                                EType.ASCII, 
+                                EType.typeString, 
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSLatitudeRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3529,7 +3529,7 @@ namespace SelveVia.ScavPI
                                 "GPSLatitude",
                                 2,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new GPSCoordinatesFormatter(),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSLatitude");
@@ -3543,7 +3543,7 @@ namespace SelveVia.ScavPI
                                 "GPSLongitudeRef",
                                 3,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSLongitudeRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3556,7 +3556,7 @@ namespace SelveVia.ScavPI
                                 "GPSLongitude",
                                 4,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new GPSCoordinatesFormatter(),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSLongitude");
@@ -3570,7 +3570,7 @@ namespace SelveVia.ScavPI
                                 "GPSAltitudeRef",
                                 5,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSAltitudeRef");
         info.Properties.Add("RawType", TypeId.unsignedByte);
@@ -3583,7 +3583,7 @@ namespace SelveVia.ScavPI
                                 "GPSAltitude",
                                 6,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new RationalFormatter(RationalFormatter.Mode.ASDECIMAL, 2),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSAltitude");
@@ -3597,7 +3597,7 @@ namespace SelveVia.ScavPI
                                 "GPSTimeStamp",
                                 7,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSTimeStamp");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3613,7 +3613,7 @@ namespace SelveVia.ScavPI
                                 "GPSSatellites",
                                 8,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSSatellites");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3626,7 +3626,7 @@ namespace SelveVia.ScavPI
                                 "GPSStatus",
                                 9,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSStatus");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3639,7 +3639,7 @@ namespace SelveVia.ScavPI
                                 "GPSMeasureMode",
                                 10,     
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSMeasureMode");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3652,7 +3652,7 @@ namespace SelveVia.ScavPI
                                 "GPSDOP",
                                 11,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDOP");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3665,7 +3665,7 @@ namespace SelveVia.ScavPI
                                 "GPSSpeedRef",
                                 12,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSSpeedRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3678,7 +3678,7 @@ namespace SelveVia.ScavPI
                                 "GPSSpeed",
                                 13,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSSpeed");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3691,7 +3691,7 @@ namespace SelveVia.ScavPI
                                 "GPSTrackRef",
                                 14,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSTrackRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3704,7 +3704,7 @@ namespace SelveVia.ScavPI
                                 "GPSTrack",
                                 15,     
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSTrack");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3717,7 +3717,7 @@ namespace SelveVia.ScavPI
                                 "GPSImgDirectionRef",
                                 16,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSImgDirectionRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3730,7 +3730,7 @@ namespace SelveVia.ScavPI
                                 "GPSImgDirection",
                                 17,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new RationalFormatter(RationalFormatter.Mode.ASDECIMAL, 2), 
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSImgDirection");
@@ -3744,7 +3744,7 @@ namespace SelveVia.ScavPI
                                 "GPSMapDatum",
                                 18,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSMapDatum");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3757,7 +3757,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestLatitudeRef",
                                 19,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestLatitudeRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3770,7 +3770,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestLatitude",
                                 20,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new GPSCoordinatesFormatter(),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestLatitude");
@@ -3784,7 +3784,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestLongitudeRef",
                                 21,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestLongitudeRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3797,7 +3797,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestLongitude",
                                 22,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 new GPSCoordinatesFormatter(),
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestLongitude");
@@ -3811,7 +3811,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestBearingRef",
                                 23,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestBearingRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3824,7 +3824,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestBearing",
                                 24,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestBearing");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3837,7 +3837,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestDistanceRef",
                                 25,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestDistanceRef");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3850,7 +3850,7 @@ namespace SelveVia.ScavPI
                                 "GPSDestDistance",
                                 26,
                                 false,
-                                EType.ASCII,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDestDistance");
         info.Properties.Add("RawType", TypeId.unsignedRational);
@@ -3863,7 +3863,7 @@ namespace SelveVia.ScavPI
                                 "GPSProcessingMethod",
                                 27,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSProcessingMethod");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3876,7 +3876,7 @@ namespace SelveVia.ScavPI
                                 "GPSAreaInformation",
                                 28,
                                 false,
-                                EType.UNDEFINED,
+                                EType.typeString,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSAreaInformation");
         info.Properties.Add("RawType", TypeId.undefined);
@@ -3889,7 +3889,7 @@ namespace SelveVia.ScavPI
                                 "GPSDateStamp",
                                 29,
                                 false,
-                                EType.DATE,
+                                EType.typeDateTime,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDateStamp");
         info.Properties.Add("RawType", TypeId.asciiString);
@@ -3903,7 +3903,7 @@ namespace SelveVia.ScavPI
                                 "GPSDifferential",
                                 30,
                                 false,
-                                EType.BASE,
+                                EType.typeNumeric,
                                 IfdId.GPS);
         info.Properties.Add("Key", "Exif.GPSInfo.GPSDifferential");
         info.Properties.Add("RawType", TypeId.unsignedShort);
