@@ -1237,7 +1237,7 @@ namespace SelveVia.ScavPI.ImageDetails
             }
             if (objValue is DateTimeEx)
             {
-                System.DateTime dt = (System.DateTime)objValue;
+                System.DateTime dt = ((DateTimeEx)objValue).DateTime;
                 return dt.ToString("F", dtfi);
             }
             return base.Convert(objValue, out type, _direction);

@@ -17,9 +17,6 @@ namespace SelveVia.ScavPI.ImageDetails
 	/// </remarks>
 	internal class ICCTags
 	{
-		private static ICCTags m_Tags = new ICCTags();
-		private ArrayList m_List = new ArrayList();
-
 		// signature and name of the profile tags; the native library names them the same way
 		private static readonly string[,] g_asProfileTags = new string[,] {
 			{ "A2B0", "AToB0" }, { "A2B1", "AToB1" }, { "A2B2", "AToB2" }, { "B2A0", "BToA0" }, { "B2A1", "BToA1" },
@@ -33,6 +30,9 @@ namespace SelveVia.ScavPI.ImageDetails
 			{ "rXYZ", "RedMatrixColumn" }, { "rTRC", "RedTRC" }, { "rig0", "PerceptualRenderingIntentGamut" },
 			{ "scrd", "ScreeningDesc" }, { "scrn", "Screening" }, { "targ", "CharTarget" }, { "tech", "Technology" },
 			{ "vued", "ViewingCondDesc" }, { "view", "ViewingConditions" }, { "wtpt", "MediaWhitePoint" } };
+
+		private static ICCTags m_Tags = new ICCTags();
+		private ArrayList m_List = new ArrayList();
 
 		protected ICCTags()
 		{

@@ -2289,7 +2289,7 @@ namespace SelveVia.ScavPI
                                 41985,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.CustomRendered");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2302,7 +2302,7 @@ namespace SelveVia.ScavPI
                                 41986,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.ExposureMode");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2315,7 +2315,7 @@ namespace SelveVia.ScavPI
                                 41987,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.WhiteBalance");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2328,7 +2328,7 @@ namespace SelveVia.ScavPI
                                 41988,
                                 false,
                                 EType.typeString,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.DigitalZoomRatio");
         info.Properties.Add("RawType", TypeId.unsignedRational);
         m_List.Add(info);
@@ -2341,7 +2341,7 @@ namespace SelveVia.ScavPI
                                 41989,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.FocalLengthIn35mmFilm");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2354,7 +2354,7 @@ namespace SelveVia.ScavPI
                                 41990,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.SceneCaptureType");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2367,7 +2367,7 @@ namespace SelveVia.ScavPI
                                 41991,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.GainControl");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2380,7 +2380,7 @@ namespace SelveVia.ScavPI
                                 41992,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.Contrast");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2393,7 +2393,7 @@ namespace SelveVia.ScavPI
                                 41993,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.Saturation");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
@@ -2406,7 +2406,7 @@ namespace SelveVia.ScavPI
                                 41994,
                                 false,
                                 EType.typeNumeric,
-                                IfdId.IFD0);
+                                IfdId.Photo);
         info.Properties.Add("Key", "Exif.Photo.Sharpness");
         info.Properties.Add("RawType", TypeId.unsignedShort);
         m_List.Add(info);
