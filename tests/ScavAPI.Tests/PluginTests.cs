@@ -18,21 +18,21 @@ namespace ScavAPI.Tests
 	/// </summary>
 	public class PluginFixture : IDisposable, ILogMessageEventEx
 	{
-		public static readonly string Sample = Path.Combine(Path.GetDirectoryName(typeof(PluginFixture).Assembly.Location), "data", "sample.jpg");
+		public static readonly string Folder = Path.GetDirectoryName(typeof(PluginFixture).Assembly.Location);
+		public static readonly string Sample = Path.Combine(Folder, "data", "sample.jpg");
 
-		public readonly IPluginInitializeEx Plugin = new ImageDetailsMetaDataPIInitializer();
-		public readonly PluginInfo Info;
+		public readonly PluginAssembly Plugin;
 		public readonly List<LogMessage> Log = new List<LogMessage>();
 
 		public PluginFixture()
 		{
 			PluginsCollection.This.Logger = this;
-			Plugin.InitializeEx(out Info, null);
+			Plugin = PluginAssembly.Create(Path.Combine(Folder, "ScavPI.ImageDetails.dll"));
 		}
 
 		public void Dispose()
 		{
-			((IDisposable)Plugin).Dispose();
+			Plugin.Dispose();
 			PluginsCollection.This.Logger = null;
 		}
 
@@ -47,18 +47,33 @@ namespace ScavAPI.Tests
 	[Collection("Plugin")]
 	public class PluginTests
 	{
-		private readonly IPluginInitializeEx m_Plugin;
+		private readonly PluginAssembly m_Plugin;
 		private readonly PluginInfo m_Info;
 
 		public PluginTests(PluginFixture fixture)
 		{
 			m_Plugin = fixture.Plugin;
-			m_Info = fixture.Info;
+			m_Info = fixture.Plugin.PluginInfo;
 		}
 
 		private TagInfo Tag(string group, string ns, string term)
 		{
 			return (TagInfo)m_Plugin.Tags[DescriptorPath.Create(group, ns, term)];
+		}
+
+		[Fact]
+		public void Host_loads_the_plugin_and_parses_the_sample_through_it()
+		{
+			Assert.NotNull(m_Plugin);
+			Assert.Equal("00.50.11", m_Plugin.AssemblyVersion.ProductVersion);
+			Assert.Contains(typeof(ImageDetailsMetaDataContributor), m_Plugin.Types);
+
+			RawSourceCollectionEx items = m_Plugin.ParseMetadata(PluginFixture.Sample, DescriptorPathList.CreateList());
+			Assert.Equal(PluginFixture.Sample, m_Plugin.MetadataFileName);
+			Assert.Equal("SelveVia Labs", items.Find("Exif", "Tiff", "Make").ToString());
+
+			Assert.Null(PluginAssembly.Create(Path.Combine(PluginFixture.Folder, "SelveVia.ScavAPI.dll")));
+			Assert.Null(PluginAssembly.Create(PluginFixture.Sample));
 		}
 
 		[Fact]

@@ -1330,7 +1330,7 @@ namespace SelveVia.ScavPI.Tester
 								iRSEProperties ++;
 						}
 
-						RawSourceCollectionEx		customCollection = m_PluginAssembly.ParseMetadata (sFileName, customList, EReturnedItemsType.CustomMetadata);
+						RawSourceCollectionEx		customCollection = m_PluginAssembly.ParseMetadata (sFileName, customList, EReturnedItemsType.IncludingNullable);
 						for (iRSEProperties = 0; iRSEProperties < customCollection.Count; iRSEProperties ++)
 						{
 							m_dataCollection.Add(customCollection[iRSEProperties]);
@@ -1393,7 +1393,7 @@ namespace SelveVia.ScavPI.Tester
 							if (		m_dataCollection[iRSEProperties].Type != "Null"
 									)
 							{
-								if (((IRawValueEx)m_dataCollection[iRSEProperties] as IRawValueEx).CurrentType == EType.Array)
+								if (((IRawValueEx)m_dataCollection[iRSEProperties] as IRawValueEx).CurrentType == EType.typeArray)
 								{
 									RawValueCollection	prsvArrayCollection = (RawValueCollection)((IRawValueEx)m_dataCollection[iRSEProperties] as IRawValueEx).Value;
 									item.SubItems.Add(m_dataCollection[iRSEProperties].Type + " of " + prsvArrayCollection.Type);
@@ -1465,29 +1465,29 @@ namespace SelveVia.ScavPI.Tester
 		private string PluginModeToString ( EPluginOptions pluginOptions )
 		{
 			string		sRet = "";
-			if (pluginOptions == EPluginOptions.ReadOnly)
+			if (pluginOptions == EPluginOptions.None)
 			{
 				sRet += "{ None }";
 			}
-			if ((pluginOptions & EPluginOptions.Modify) == EPluginOptions.Modify)
+			if ((pluginOptions & EPluginOptions.AllowModify) == EPluginOptions.AllowModify)
 			{
 				if (sRet != "")
 					sRet += ",";
 				sRet += "{ Modify }";
 			}
-			if ((pluginOptions & EPluginOptions.Add) == EPluginOptions.Add)
+			if ((pluginOptions & EPluginOptions.AllowAddValue) == EPluginOptions.AllowAddValue)
 			{
 				if (sRet != "")
 					sRet += ",";
 				sRet += "{ Add }";
 			}
-			if ((pluginOptions & EPluginOptions.Remove) == EPluginOptions.Remove)
+			if ((pluginOptions & EPluginOptions.AllowRemoveValues) == EPluginOptions.AllowRemoveValues)
 			{
 				if (sRet != "")
 					sRet += ",";
 				sRet += "{ Remove }";
 			}
-			if ((pluginOptions & EPluginOptions.ModifyReadOnly) == EPluginOptions.ModifyReadOnly)
+			if ((pluginOptions & EPluginOptions.AllowEditReadOnlyValues) == EPluginOptions.AllowEditReadOnlyValues)
 			{
 				if (sRet != "")
 					sRet += ",";
@@ -1681,7 +1681,7 @@ namespace SelveVia.ScavPI.Tester
 								else
 									s = "";
 
-								if (tag.CurrentType == EType.Array)
+								if (tag.CurrentType == EType.typeArray)
 								{
 									string		strType = GetObjectType(tag.NullValue);
 									if (strType != null && strType != "")
@@ -1753,7 +1753,7 @@ namespace SelveVia.ScavPI.Tester
 			LoadMetadata(sFileName);
 			tbSelectedSource.Text = m_PluginAssembly.MetadataFileName;
 			
-			btnAddValue.Enabled =	(m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.Add) != 0;
+			btnAddValue.Enabled =	(m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.AllowAddValue) != 0;
 			btnScrub.Enabled =		true;
 
 			tProgress.ProgressBar.Value = 0;
@@ -1978,8 +1978,8 @@ namespace SelveVia.ScavPI.Tester
 						}
 					}
 
-					btnEditValue.Enabled = (!vmte.IsReadOnly && (m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.Modify) != 0) || ((m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.ModifyReadOnly) != 0);
-					btnDeleteValue.Enabled = (vmte.IsCustom && (m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.Remove) != 0);
+					btnEditValue.Enabled = (!vmte.IsReadOnly && (m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.AllowModify) != 0) || ((m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.AllowEditReadOnlyValues) != 0);
+					btnDeleteValue.Enabled = (vmte.IsCustom && (m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.AllowRemoveValues) != 0);
 				}
 				else
 				{
@@ -2835,7 +2835,7 @@ namespace SelveVia.ScavPI.Tester
 							xTemp.InnerText = sType;
 							xTag.AppendChild(xTemp);
 
-							if (tag.CurrentType == EType.Array && tag.NullValue != null)
+							if (tag.CurrentType == EType.typeArray && tag.NullValue != null)
 							{
 								xTemp = xd.CreateElement ("SubType");
 								xTemp.InnerText = GetObjectType(tag.NullValue);
@@ -2852,7 +2852,7 @@ namespace SelveVia.ScavPI.Tester
 								for (int iField = 0; iField < nvc.Count; iField ++)
 								{
 									System.Xml.XmlNode			xField = xd.CreateElement ("Field");
-									if (nvc[iField].CurrentType != EType.Empty)
+									if (nvc[iField].CurrentType != EType.typeNull)
 									{
 										// Empty structure fileds -> no type specified
 										System.Xml.XmlAttribute		xAttr = xd.CreateAttribute("Type");
@@ -2897,7 +2897,7 @@ namespace SelveVia.ScavPI.Tester
 									if (tag.Range != null)
 									{
 										System.Xml.XmlNode	xRange;
-										if (tag.CurrentType != EType.String)
+										if (tag.CurrentType != EType.typeString)
 										{
 											xRange = xd.CreateElement("Range");
 											System.Xml.XmlNode	xItem = xd.CreateElement ("Min");

@@ -125,7 +125,7 @@ namespace SelveVia.ScavPI.Tester
       {
         try
         {
-          if (rawValue.CurrentType == EType.Alternate)
+          if (rawValue.CurrentType == EType.typeAlternateDesc)
           {
             if (tbValue.Visible)
               (rawValue.Value as AlternateDesc).DefaultValue =
@@ -208,11 +208,11 @@ namespace SelveVia.ScavPI.Tester
           if ((rawValue is RawValueEx && alternate.Values.IndexOf(rawValue as RawValueEx) == -1) ||
                 ((alternate.DefaultValue != null && alternate.Values.IndexOf(alternate.DefaultValue) == -1)))
           {
-            alternate.AlternateKind = AlternateKind.Value;
+            alternate.AlternateKind = AlternateKind.Proposed;
           }
         }
 
-        if (alternate.AlternateKind == AlternateKind.ValueList)
+        if (alternate.AlternateKind == AlternateKind.Constrained)
         {
           cmboValue.DropDownStyle = ComboBoxStyle.DropDownList;
           m_bLockModifing = true;
@@ -278,7 +278,7 @@ namespace SelveVia.ScavPI.Tester
             if (!rvpc.IsExists("x-default"))
             {
               rvpc.Add("x-default",
-                       new RawValueEx("", EType.String));
+                       new RawValueEx((object)"", EType.typeString));
             }
 
             for (int i = 0; i < rvpc.Count; ++i)
@@ -379,7 +379,7 @@ namespace SelveVia.ScavPI.Tester
       {
         if (m_CurrentValue != null)
         {
-          if (m_CurrentValue.CurrentType == EType.String)
+          if (m_CurrentValue.CurrentType == EType.typeString)
           {
             if (m_CurrentValue is RawSourceElementEx)
             {
@@ -403,7 +403,7 @@ namespace SelveVia.ScavPI.Tester
               }
             }
           }
-          if (m_CurrentValue.CurrentType == EType.Int)
+          if (m_CurrentValue.CurrentType == EType.typeNumeric)
           {
             if (e.KeyChar < 0x30 || e.KeyChar > 0x39)
             {
@@ -459,7 +459,7 @@ namespace SelveVia.ScavPI.Tester
               }
             }
           }
-          if (m_CurrentValue.CurrentType == EType.Double)
+          if (m_CurrentValue.CurrentType == EType.typeFloating)
           {
             if ((e.KeyChar < 0x30 || e.KeyChar > 0x39) &&
                 System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.IndexOf(e.KeyChar) == -1)
@@ -601,7 +601,7 @@ namespace SelveVia.ScavPI.Tester
           {
             val = (string)rvpc["x-default"].Value;
           }
-          RawValueEx newVal = new RawValueEx(val, EType.String);
+          RawValueEx newVal = new RawValueEx((object)val, EType.typeString);
           rvpc.Add(fidf.Value, newVal);
           cmboLangAlt.Items.Add(fidf.Value);
           cmboLangAlt.SelectedIndex = rvpc.Count - 1;
@@ -620,7 +620,7 @@ namespace SelveVia.ScavPI.Tester
           fidf.UsedFields.Add(rvs.KeyByIndex(i));
         if (fidf.ShowDialog(this) == DialogResult.OK)
         {
-          rvs.Add(fidf.Value, new RawValueEx("", EType.String));
+          rvs.Add(fidf.Value, new RawValueEx((object)"", EType.typeString));
           cmboLangAlt.Items.Add(fidf.Value);
           cmboLangAlt.SelectedIndex = rvs.Count - 1;
         }
@@ -643,7 +643,7 @@ namespace SelveVia.ScavPI.Tester
         {
           if (rvc.Count > 0)
           {
-            newVal = new RawValueEx(null, rvc[0].CurrentType);
+            newVal = new RawValueEx((object)null, rvc[0].CurrentType);
           }
           else
           {
@@ -658,10 +658,10 @@ namespace SelveVia.ScavPI.Tester
                 newVal = new RawValueEx(val, alt.Values[0].CurrentType);
               }
               else
-                newVal = new RawValueEx("", EType.String);
+                newVal = new RawValueEx((object)"", EType.typeString);
             }
             else
-              newVal = new RawValueEx("", EType.String);
+              newVal = new RawValueEx((object)"", EType.typeString);
           }
         }
         rvc.Add(newVal);
@@ -731,7 +731,7 @@ namespace SelveVia.ScavPI.Tester
         ValueForm vf = new ValueForm();
         vf.Value = (IRawValueEx)m_CurrentValue.Clone();
         if (vf.Formatter == null &&
-            m_CurrentValue.CurrentType == EType.Datetime)
+            m_CurrentValue.CurrentType == EType.typeDateTime)
         {
           vf.Formatter = m_Formatter;
         }

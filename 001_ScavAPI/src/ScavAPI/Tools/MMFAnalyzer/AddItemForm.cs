@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using SelveVia.ScavAPI.Common;
+using Formatters = SelveVia.ScavAPI.Common.Formatters;
 using SelveVia.ScavAPI.Data;
 using SelveVia.ScavAPI.Collections;
 using SelveVia.ScavAPI.MMF;
@@ -82,9 +83,9 @@ namespace SelveVia.ScavPI.Tester
             {
                 m_bLockedChange = true;
 
-                cmboGroup.SelectedItem = ((DescriptorPath)cmboDescriptorPaths.SelectedItem).MetadataGroup;
-                cmboNamespace.SelectedItem = ((DescriptorPath)cmboDescriptorPaths.SelectedItem).MetadataNamespace;
-                cmboTerm.SelectedItem = ((DescriptorPath)cmboDescriptorPaths.SelectedItem).Term;
+                cmboGroup.SelectedItem = (string)((DescriptorPath)cmboDescriptorPaths.SelectedItem).MetadataGroup;
+                cmboNamespace.SelectedItem = (string)((DescriptorPath)cmboDescriptorPaths.SelectedItem).MetadataNamespace;
+                cmboTerm.SelectedItem = (string)((DescriptorPath)cmboDescriptorPaths.SelectedItem).Term;
             }
             m_bLockedChange = false;
             GetRawSource((DescriptorPath)cmboDescriptorPaths.SelectedItem);
@@ -127,7 +128,7 @@ namespace SelveVia.ScavPI.Tester
                 m_rseItem = null;
             }
             
-            RawSourceCollectionEx rscolTemp = m_PluginAssembly.ParseMetadata(descriptorPaths, EReturnedItemsType.All);
+            RawSourceCollectionEx rscolTemp = m_PluginAssembly.ParseMetadata(descriptorPaths, EReturnedItemsType.IncludingNullable);
             if(rscolTemp != null && rscolTemp.Count > 0)
             {
                 m_rseItem = (RawSourceElementEx)rscolTemp[0];
