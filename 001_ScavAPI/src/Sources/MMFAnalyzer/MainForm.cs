@@ -1157,6 +1157,7 @@ namespace SelveVia.ScavPI.Tester
 			this.btnScrubSelected.TabIndex = 18;
 			this.btnScrubSelected.Text = "Scrub selected";
 			this.btnScrubSelected.UseVisualStyleBackColor = true;
+			this.btnScrubSelected.Click += new System.EventHandler(this.btnScrubSelected_Click);
 			// 
 			// MainForm
 			// 
@@ -2078,6 +2079,18 @@ namespace SelveVia.ScavPI.Tester
 		private void btnScrub_Click(object sender, System.EventArgs e)
 		{
 			bool bOK = m_PluginAssembly.ScrubMetadata (m_PluginAssembly.MetadataFileName, m_PluginAssembly.PluginInfo.descriptorPaths);
+			MessageBox.Show(this, bOK ? "Scrubbing finished OK" : "Scrubbing FAILED", "FM Testing", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		}
+
+		private void btnScrubSelected_Click(object sender, System.EventArgs e)
+		{
+			DescriptorPathList	selected = new DescriptorPathList();
+			if (lvMetadata.SelectedItems.Count > 0)
+			{
+				RawSourceElementBase	rse = (RawSourceElementBase)lvMetadata.SelectedItems[0].Tag;
+				selected.Add(DescriptorPath.Create(rse.MetadataGroup, rse.MetadataNamespace, rse.Term));
+			}
+			bool bOK = m_PluginAssembly.ScrubMetadata (m_PluginAssembly.MetadataFileName, selected);
 			MessageBox.Show(this, bOK ? "Scrubbing finished OK" : "Scrubbing FAILED", "FM Testing", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 
