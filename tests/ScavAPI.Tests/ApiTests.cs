@@ -51,7 +51,8 @@ namespace ScavAPI.Tests
 			Assert.Equal("2010-05-01T10:20:30", exif.ToRawString());
 			Assert.Equal("2010-05-01", ((DateTimeEx)DateTimeEx.Parse("2010-05-01")).ToRawString());
 			Assert.Equal("10:20:30+02:00", new DateTimeEx("10:20:30+02:00").ToRawString());
-			Assert.Equal("01.05.2010", ((DateTimeEx)DateTimeEx.Parse((object)"01.05.2010", "dd.MM.yyyy")).ToString());
+			Assert.Equal("2010-05-01T10:20:30", ((DateTimeEx)DateTimeEx.Parse((object)"2010:05:01 10:20:30", "YYYY-MM-DDThh:mm:ss")).ToString());
+			Assert.Equal("10:20:30Z", ((DateTimeEx)DateTimeEx.Parse((object)"10:20:30Z", "hh:mm:ssTZD")).ToString());
 			Assert.Null(DateTimeEx.Parse("yesterday"));
 			Assert.Throws<FormatException>(() => new DateTimeEx("25:99"));
 		}

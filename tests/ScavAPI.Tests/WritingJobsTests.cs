@@ -51,6 +51,7 @@ namespace ScavAPI.Tests
 			Assert.True(Update(fnumber, EUpdateType.Modify));
 			RawSourceElementEx date = Item("Exif", "Tiff", "DateTime");
 			date.Value = "2011:06:02 11:22:33";
+			Assert.Equal("2011-06-02T11:22:33", date.ToString());
 			Assert.True(Update(date, EUpdateType.Modify));
 
 			Assert.Equal("New caption", Item("Iptc", "Iptc", "Caption").ToString());

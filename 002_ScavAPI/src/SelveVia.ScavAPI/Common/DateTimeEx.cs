@@ -6,7 +6,7 @@ namespace SelveVia.ScavAPI.Common
 {
 	/// <summary>
 	/// A date and/or time as metadata holds it: the parts it has (Mode), its time zone,
-	/// and the display mask it is shown with.
+	/// and the display mask it is shown with (W3C style, e.g. YYYY-MM-DDThh:mm:ss or hh:mm:ssTZD).
 	/// </summary>
 	public class DateTimeEx
 	{
@@ -95,7 +95,7 @@ namespace SelveVia.ScavAPI.Common
 		private bool TryParse(string sValue, string sMask)
 		{
 			string[] asFormats = new string[g_CustomFormats.Count + g_asFormats.Length + 1];
-			asFormats[0] = sMask;
+			asFormats[0] = sMask == null ? null : NetFormat(sMask).Replace("TZD", "K");
 			for (int i = 0; i < g_CustomFormats.Count; i++)
 				asFormats[i + 1] = g_CustomFormats[i];
 			g_asFormats.CopyTo(asFormats, g_CustomFormats.Count + 1);
@@ -114,7 +114,7 @@ namespace SelveVia.ScavAPI.Common
 				if (sFormat.Contains("m")) m_Mode |= DateTimeMode.Minute;
 				if (sFormat.Contains("s")) m_Mode |= DateTimeMode.Seconds;
 				if (sFormat.Contains("F") || sFormat.Contains("f")) m_Mode |= DateTimeMode.SubSeconds;
-				if (sFormat.Contains("z")) m_Mode |= DateTimeMode.TimeZone;
+				if (sFormat.Contains("z") || sFormat.Contains("K")) m_Mode |= DateTimeMode.TimeZone;
 				m_UTC = new UTC(dto.Offset.Hours, (ushort)Math.Abs(dto.Offset.Minutes));
 				return true;
 			}
@@ -145,9 +145,16 @@ namespace SelveVia.ScavAPI.Common
 		/// </summary>
 		public override string ToString()
 		{
-			if (m_sMask != "")
-				return m_DateTime.ToString(m_sMask, CultureInfo.InvariantCulture);
-			return ToRawString();
+			if (m_sMask == "")
+				return ToRawString();
+			string sRet = m_DateTime.ToString(NetFormat(m_sMask).Replace("TZD", ""), CultureInfo.InvariantCulture);
+			return m_sMask.Contains("TZD") && m_UTC != null ? sRet + m_UTC.ToString() : sRet;
+		}
+
+		// the .NET format of a W3C-style mask; TZD (the time zone) is left for the caller
+		private static string NetFormat(string sMask)
+		{
+			return sMask.Replace("YYYY", "yyyy").Replace("DD", "dd").Replace("hh", "HH");
 		}
 	}
 }
