@@ -57,11 +57,6 @@ namespace SelveVia.ScavAPI.Common
 			set { m_DateTime = value; }
 		}
 
-		public DateTimeMode Mode
-		{
-			get { return m_Mode; }
-		}
-
 		public string Mask
 		{
 			get { return m_sMask; }
