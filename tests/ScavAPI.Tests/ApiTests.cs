@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Xml;
 using SelveVia.ScavAPI.Common;
 using SelveVia.ScavAPI.Data;
+using SelveVia.ScavAPI.Properties;
 using SelveVia.ScavAPI.Vocabulary;
 using Xunit;
 
@@ -78,6 +80,30 @@ namespace ScavAPI.Tests
 			loaded.SetupAlternate(orientation);
 			Assert.Equal(AlternateKind.Constrained, orientation.Alternate.AlternateKind);
 			Assert.Equal("Right-top", orientation.ToString());
+		}
+
+		[Fact]
+		public void RSE_properties_are_exported_as_they_were_read()
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file,
+				"<RSEpropertiesList><Items Version=\"1\">" +
+				"<RawSourceElement ID=\"|*|*|*|*|Iptc|Iptc|Headline|\"><IsAlwaysShown Type=\"Bool\">True</IsAlwaysShown>" +
+				"<Label Type=\"LangAlt\"><Item Culture=\"x-default\">Headline</Item><Item Culture=\"de-DE\">Titel</Item></Label>" +
+				"</RawSourceElement></Items></RSEpropertiesList>");
+			RSEPropertiesList list = new RSEPropertiesList();
+			Assert.True(list.Add(file));
+			File.Delete(file);
+
+			XmlDocument xd = new XmlDocument();
+			XmlNode properties = xd.AppendChild(xd.CreateElement("Properties"));
+			Assert.True(list.GetAllProperties(DescriptorPath.Create("Iptc", "Iptc", "Headline"))[0].Save(xd, properties, false));
+			RSEItem exported = new RSEItem();
+			Assert.True(exported.Read(properties, false));
+			Assert.Equal(true, exported["IsAlwaysShown"]);
+			LangAlternates label = (LangAlternates)exported["Label"];
+			Assert.Equal(2, label.Count);
+			Assert.Equal("Titel", label["de-DE"]);
 		}
 	}
 }

@@ -307,7 +307,9 @@ namespace SelveVia.ScavAPI.Properties
 							}
 							break;
 					}
-					objItemNode.InnerText = sValue;
+					// a language alternative's values are the Item elements LangAlternates.Save appended
+					if( propType != PropertyType.LangAlt )
+						objItemNode.InnerText = sValue;
 					objNode.AppendChild(objItemNode);
 				}
 				return true;
