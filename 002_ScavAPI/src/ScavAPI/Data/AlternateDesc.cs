@@ -73,22 +73,22 @@ namespace SelveVia.ScavAPI.Data {
         #endregion
 
         public override String ToString() {
-            String am = "";
+            String sDefault = "";
             if(this.DefaultValue!=null) {
                 RawValueEx rvx = this.DefaultValue;
                 if(!rvx.IsNull) {
                     if(rvx.IsString) {
-                        String amx = ((String)rvx.Value);
-                        if(amx!="") {
-                            am=amx;
+                        String sValue = ((String)rvx.Value);
+                        if(sValue!="") {
+                            sDefault=sValue;
                         }
                     }
                     else {
-                        am=rvx.ToString(this);
+                        sDefault=rvx.ToString(this);
                     }
                 }
             }
-            return am;
+            return sDefault;
         }
 
         public static implicit operator RawValueEx(AlternateDesc desc) {

@@ -11,10 +11,10 @@ namespace SelveVia.ScavAPI.Data {
         #region Находится в разработке
         public String Type {
             get {
-                String am = GetValueType().ToString();
-                if(am!=null && am.Length>4)
-                    am=am.Substring(4);
-                return am;
+                String sType = GetValueType().ToString();
+                if(sType!=null && sType.Length>4)
+                    sType=sType.Substring(4);
+                return sType;
             }
         }
         #endregion
@@ -302,9 +302,9 @@ namespace SelveVia.ScavAPI.Data {
             else {
                 if(obj is RawValue) {
                     RawValue rv = obj as RawValue;
-                    EType t_left = rv.GetValueType();
-                    if(t_left==this.GetValueType()) {
-                        if(t_left==EType.typeString) {
+                    EType t_right = rv.GetValueType();
+                    if(t_right==this.GetValueType()) {
+                        if(t_right==EType.typeString) {
                             String t_i=((String)m_objValue).Trim().ToLower();
                             String t_j=((String)rv.Value).Trim().ToLower();
                             return t_i==t_j;
@@ -471,14 +471,14 @@ namespace SelveVia.ScavAPI.Data {
                 return rvpcOut;
             }
             else if(objValue is AlternateDesc) {
-                AlternateDesc alterOut = objValue as AlternateDesc;
-                AlternateDesc alterIn = new AlternateDesc();
-                alterIn.AlternateKind=alterOut.AlternateKind;
-                for(int i = 0; i<alterOut.Values.Count; i++) {
-                    alterIn.Values.Add((RawValueEx)alterOut.Values[i].Clone());
+                AlternateDesc alterIn = objValue as AlternateDesc;
+                AlternateDesc alterOut = new AlternateDesc();
+                alterOut.AlternateKind=alterIn.AlternateKind;
+                for(int i = 0; i<alterIn.Values.Count; i++) {
+                    alterOut.Values.Add((RawValueEx)alterIn.Values[i].Clone());
                 }
-                alterIn.DefaultValue=alterOut.DefaultValue;
-                return alterIn;
+                alterOut.DefaultValue=alterIn.DefaultValue;
+                return alterOut;
             }
             else if(objValue is RawSourceElementEx) {
                 return (objValue as RawSourceElementEx).Clone();

@@ -191,9 +191,9 @@ namespace SelveVia.ScavAPI.Common
 		{
 			if(IsAsync && m_bIsAsyncSupports)
 			{
-				ThreadUpdateMetadataSettings	tgms = new ThreadUpdateMetadataSettings(this, target, metadata, updatetype, this.m_ContributorCallBack);
+				ThreadUpdateMetadataSettings	tums = new ThreadUpdateMetadataSettings(this, target, metadata, updatetype, this.m_ContributorCallBack);
 				Thread                      t = new Thread(new ParameterizedThreadStart(ThreadProc));
-				t.Start(tgms);
+				t.Start(tums);
 				return true;
 			}
 			else
