@@ -49,7 +49,7 @@ namespace SelveVia.ScavAPI.Vocabulary {
                 for(int i = 0; i < m_alObjects.Count; i++) {
                     VocItem	vocItem = (VocItem) m_alObjects[i];
                     if(vocItem.DescriptorPath.IsValid(descriptorPath)) {
-                        return (VocItem) m_alObjects[i];
+                        return vocItem;
                     }
                 }
                 return null;
@@ -136,7 +136,7 @@ namespace SelveVia.ScavAPI.Vocabulary {
                 descriptorPath = DescriptorPath.Create(rseItem.MetadataGroup, rseItem.MetadataNamespace, rseItem.Term);
             }
             if(IsAlternateExists(descriptorPath)) {
-                VocItem	vocItem = (VocItem) this[descriptorPath];
+                VocItem	vocItem = this[descriptorPath];
 
                 Data.AlternateDesc _alternate = rseItem.Alternate;
                 if(_alternate == null) {
