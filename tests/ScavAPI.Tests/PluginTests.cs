@@ -125,9 +125,9 @@ namespace ScavAPI.Tests
 			object xyz = types.Extract(Bytes("XYZ ", 0, 0, 0xF6, 0xD6, 0, 1, 0, 0, 0, 0, 0xD3, 0x2D), out type);
 			Assert.Equal(EType.typeStructure, type);
 			RawValueStructure values = (RawValueStructure)xyz;
-			Assert.Equal(0.9642, (double)values["X"].Value, 4);
+			Assert.Equal(0.9642, (double)values["X"].Value, 5);
 			Assert.Equal(1.0, (double)values["Y"].Value, 4);
-			Assert.Equal(0.8249, (double)values["Z"].Value, 4);
+			Assert.Equal(0.82491, (double)values["Z"].Value, 5);
 		}
 	}
 }

@@ -141,14 +141,14 @@ namespace SelveVia.ScavPI.ImageDetails
 		{
 			short _intpart = GetInt16(_bytes, iIndex);
 			ushort _fractpart = GetUInt16(_bytes, iIndex+2);
-			return FixDouble(_intpart + _fractpart/65535.0,5);
+			return FixDouble(_intpart + _fractpart/65536.0,5);
 		}
 
 		protected double GetU16Fixed16Number(byte[] _bytes, int iIndex)
 		{
 			ushort _intpart = GetUInt16(_bytes, iIndex);
 			ushort _fractpart = GetUInt16(_bytes, iIndex+2);
-			return FixDouble(_intpart + _fractpart/65535.0,5);
+			return FixDouble(_intpart + _fractpart/65536.0,5);
 		}
 
 		protected ScavAPI.Common.DateTimeEx GetDateTime(byte[] _bytes, int iIndex)
