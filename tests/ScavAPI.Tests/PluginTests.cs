@@ -116,11 +116,12 @@ namespace ScavAPI.Tests
 		}
 
 		[Fact]
-		public void ICC_tags_convert_text_and_XYZ_elements()
+		public void ICC_tags_convert_text_signature_and_XYZ_elements()
 		{
 			EType type;
 			ConverterBase types = Tag("ICC", "ICCProfile", "Copyright").Converter;
 			Assert.Equal("No copyright", types.Extract(Bytes("text", Encoding.ASCII.GetBytes("No copyright\0")), out type));
+			Assert.Equal("dcam", types.Extract(Bytes("sig ", Encoding.ASCII.GetBytes("dcam")), out type));
 
 			object xyz = types.Extract(Bytes("XYZ ", 0, 0, 0xF6, 0xD6, 0, 1, 0, 0, 0, 0, 0xD3, 0x2D), out type);
 			Assert.Equal(EType.typeStructure, type);

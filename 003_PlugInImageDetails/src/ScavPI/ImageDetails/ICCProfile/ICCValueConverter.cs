@@ -404,7 +404,7 @@ namespace SelveVia.ScavPI.ImageDetails
 		public override object ConvertToValue(byte[] _bytes, int iIndex, out ScavAPI.Data.EType type)
 		{
             type = ScavAPI.Data.EType.typeString;
-			return GetString(_bytes,iIndex,_bytes.Length-1-iIndex);
+			return GetString(_bytes,iIndex,_bytes.Length-iIndex);
 		}
 	}
 
