@@ -116,12 +116,14 @@ namespace ScavAPI.Tests
 		}
 
 		[Fact]
-		public void ICC_tags_convert_text_signature_and_XYZ_elements()
+		public void ICC_tags_convert_text_signature_mluc_and_XYZ_elements()
 		{
 			EType type;
 			ConverterBase types = Tag("ICC", "ICCProfile", "Copyright").Converter;
 			Assert.Equal("No copyright", types.Extract(Bytes("text", Encoding.ASCII.GetBytes("No copyright\0")), out type));
 			Assert.Equal("dcam", types.Extract(Bytes("sig ", Encoding.ASCII.GetBytes("dcam")), out type));
+			Assert.Equal("P3", types.Extract(Bytes("mluc", 0, 0, 0, 1, 0, 0, 0, 12, (byte)'e', (byte)'n', (byte)'U', (byte)'S',
+				0, 0, 0, 4, 0, 0, 0, 28, 0, (byte)'P', 0, (byte)'3'), out type));
 
 			object xyz = types.Extract(Bytes("XYZ ", 0, 0, 0xF6, 0xD6, 0, 1, 0, 0, 0, 0, 0xD3, 0x2D), out type);
 			Assert.Equal(EType.typeStructure, type);

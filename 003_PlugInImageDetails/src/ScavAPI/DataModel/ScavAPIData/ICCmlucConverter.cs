@@ -9,7 +9,8 @@ namespace SelveVia.ScavPI.ImageDetails
 		{
 			iIndex += 4;
 			type = ScavAPI.Data.EType.typeString;
-			return System.Text.Encoding.ASCII.GetString(_bytes, iIndex, _bytes.Length - 1 - iIndex);
+			// the first record's UTF-16 text: its length, and its offset from the element's type signature
+			return System.Text.Encoding.BigEndianUnicode.GetString(_bytes, (int)GetUInt32(_bytes, iIndex + 12) - 4, (int)GetUInt32(_bytes, iIndex + 8));
 		}
 	}
 }
