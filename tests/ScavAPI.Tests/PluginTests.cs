@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using SelveVia.ScavAPI.Common;
 using SelveVia.ScavAPI.Data;
 using SelveVia.ScavAPI.Log;
@@ -98,6 +100,10 @@ namespace ScavAPI.Tests
 			Assert.Equal("28/10", Tag("Exif", "Exif", "FNumber").Formatter.FromString("2.8"));
 			Assert.Equal("41° 24' 30\"", Tag("Exif", "GPS", "GPSLatitude").Formatter.ToString("41/1 24/1 3000/100"));
 			Assert.Equal("1/125", new ExposureTimeValueFormatter().ToString("1/125"));
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try { Assert.Equal("1/120", Tag("Exif", "Exif", "ShutterSpeedValue").Formatter.ToString("6906891/1000000")); }
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 
 			UserCommentConverter comment = new UserCommentConverter();
 			EType type;

@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Text;
 
 using SelveVia.ScavAPI.Log;
+using SelveVia.ScavAPI.Common;
 using SelveVia.ScavAPI.Common.Formatters;
 
 namespace SelveVia.ScavPI.ImageDetails
@@ -530,7 +531,7 @@ namespace SelveVia.ScavPI.ImageDetails
             
             // Get as a double
             string v = base.ToString(objValue);
-            double dTemp = double.Parse(v);
+            double dTemp = double.Parse(v, CultureInfoEx.CultureInfo);
 
             // Fractional part, return sign fixed power of two (FormatMode.rational). If dTemp is positive,
             // Shutter speed is the reciprocal of the result.
