@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using SelveVia.ScavAPI.Common;
 using SelveVia.ScavAPI.Data;
+using SelveVia.ScavAPI.MMF;
 using SelveVia.ScavPI.ImageDetails;
 using Xunit;
 
@@ -48,6 +49,24 @@ namespace ScavAPI.Tests
 			Assert.Equal("sRGB", Value(items, "ICC", "ICCProfile", "ProfileDescription"));
 			Assert.Equal("2.48.0.0", Value(items, "ICC", "ICCHeader", "ProfileVersion"));
 			Assert.StartsWith("[ 1c0278", Value(items, "Photoshop", "ImageResources", "IPTC-NAA"));
+		}
+
+		[Fact]
+		public void An_added_GPS_time_stamp_is_in_the_file()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "mmf-gps-" + Guid.NewGuid() + ".jpg");
+			File.Copy(PluginFixture.Sample, file);
+			PluginAssembly plugin = m_Fixture.Plugin;
+			plugin.ParseMetadata(file, DescriptorPathList.CreateList());
+			DescriptorPathList path = new DescriptorPathList();
+			path.Add(DescriptorPath.Create("Exif", "GPS", "GPSTimeStamp"));
+			RawSourceElementEx item = (RawSourceElementEx)plugin.ParseMetadata(path, EReturnedItemsType.IncludingNullable)[0];
+			item.Value = "10:20:30";
+			RawSourceCollectionEx items = new RawSourceCollectionEx();
+			items.Add(item);
+			Assert.True(plugin.UpdateMetadata(items, EUpdateType.Add));
+			Assert.Equal("10:20:30", Value(Parse(file), "Exif", "GPS", "GPSTimeStamp"));
+			File.Delete(file);
 		}
 
 		[Fact]

@@ -147,6 +147,13 @@ namespace SelveVia.ScavPI.ImageDetails
 			string sDefault = "00:00:00";
 			string sValidChars = "0123456789 /";
 
+			if(objValue is ScavAPI.Common.DateTimeEx)
+			{
+				System.DateTime dt = ((ScavAPI.Common.DateTimeEx)objValue).DateTime;
+				type = ScavAPI.Data.EType.typeString;
+				return dt.Hour + "/1 " + dt.Minute + "/1 " + dt.Second + "/1";
+			}
+
 			if(objValue is string)
 			{
 				try
