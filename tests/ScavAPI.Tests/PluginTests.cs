@@ -94,7 +94,7 @@ namespace ScavAPI.Tests
 		}
 
 		[Fact]
-		public void Tag_tables_format_rationals_GPS_coordinates_and_comments()
+		public void Tag_tables_format_rationals_GPS_coordinates_comments_and_times()
 		{
 			Assert.Equal("2.8", Tag("Exif", "Exif", "FNumber").Formatter.ToString("28/10"));
 			Assert.Equal("28/10", Tag("Exif", "Exif", "FNumber").Formatter.FromString("2.8"));
@@ -109,6 +109,7 @@ namespace ScavAPI.Tests
 			EType type;
 			Assert.Equal("A sample comment", comment.Extract("charset=\"Ascii\" A sample comment", out type));
 			Assert.Equal("Grüße", comment.Extract(comment.Update("Grüße", out type), out type));
+			Assert.Equal("10:20:59", Tag("Exif", "GPS", "GPSTimeStamp").Converter.Extract("10/1 20/1 5960/100", out type).ToString());
 		}
 
 		private static string Bytes(string signature, params byte[] data)

@@ -211,7 +211,7 @@ namespace SelveVia.ScavPI.ImageDetails
 	
 						if(sStringValue != "")
 							sStringValue += ':';
-						sStringValue += dblRes.ToString("00");
+						sStringValue += System.Math.Floor(dblRes).ToString("00");
 					}
 
 					return new ScavAPI.Common.DateTimeEx(sStringValue);
