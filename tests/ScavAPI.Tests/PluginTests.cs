@@ -90,6 +90,7 @@ namespace ScavAPI.Tests
 				Assert.True(m_Info.descriptorPaths.IsExists(path), path);
 			Assert.False(m_Info.descriptorPaths.IsExists("|*|*|*|*|Exif|Tiff|GPSTag|"));
 			Assert.Equal("Make", Tag("Exif", "Tiff", "Make").Term);
+			Assert.True(Tag("Exif", "Exif", "ImageNumber").Properties.IsExists("IFD-Record"));
 			Assert.Null(m_Plugin.Tags[DescriptorPath.Create("Exif", "Tiff", "NoSuchTag")]);
 		}
 

@@ -85,7 +85,7 @@ namespace SelveVia.ScavPI.ImageDetails
 							EType etCurrentType, IfdId ifd): base(sMetadataGroup, sMetadataNamespace, sTerm,
 																	iTagID, false, etCurrentType)
 		{
-			m_IFD = ifd;
+			IFD = ifd;
 		}
 
 		internal ExifTagInfo(string sMetadataGroup, string sMetadataNamespace, string sTerm, int iTagID,
