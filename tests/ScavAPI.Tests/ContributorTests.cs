@@ -52,7 +52,7 @@ namespace ScavAPI.Tests
 		}
 
 		[Fact]
-		public void An_added_GPS_time_stamp_is_in_the_file()
+		public void Added_GPS_time_stamp_is_in_the_file_and_an_empty_Flash_hides_nothing()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "mmf-gps-" + Guid.NewGuid() + ".jpg");
 			File.Copy(PluginFixture.Sample, file);
@@ -66,6 +66,12 @@ namespace ScavAPI.Tests
 			items.Add(item);
 			Assert.True(plugin.UpdateMetadata(items, EUpdateType.Add));
 			Assert.Equal("10:20:30", Value(Parse(file), "Exif", "GPS", "GPSTimeStamp"));
+
+			path = new DescriptorPathList();
+			path.Add(DescriptorPath.Create("Exif", "Exif", "Flash"));
+			items = plugin.ParseMetadata(path, EReturnedItemsType.IncludingNullable);
+			Assert.True(plugin.UpdateMetadata(items, EUpdateType.Add));
+			Assert.Equal("A sample caption", Value(Parse(file), "Iptc", "Iptc", "Caption"));
 			File.Delete(file);
 		}
 

@@ -66,11 +66,18 @@ namespace SelveVia.ScavPI.ImageDetails
     	protected int GetByte(int iIndex, int iILength)
     	{
     		int iResult = 0;
-    		int iValue = Convert.ToInt32(m_objValue);
-
-    		for(int iT = 0; iT < iILength; iT++)
+    		try
     		{
-    			iResult +=  ((iValue >> iIndex + iT)&1) << iT;
+    			int iValue = Convert.ToInt32(m_objValue);
+
+    			for(int iT = 0; iT < iILength; iT++)
+    			{
+    				iResult +=  ((iValue >> iIndex + iT)&1) << iT;
+    			}
+    		}
+    		catch(Exception exc)
+    		{
+    			Log.FMLog.WriteLogException(exc);
     		}
     		return iResult;
     	}
