@@ -195,6 +195,7 @@ uint16_t be16(const uint8_t* p) { return uint16_t((p[0] << 8) | p[1]); }
 // The C# TypeId swaps Exiv2's invalidTypeId (0x1fffe) and lastTypeId (0x1ffff).
 int32_t toCsType(int32_t t) { return t == 0x1fffe ? 0x1ffff : t == 0x1ffff ? 0x1fffe : t; }
 Exiv2::TypeId fromCsType(int32_t t) { return Exiv2::TypeId(toCsType(t)); }
+bool isByteType(Exiv2::TypeId t) { return t == Exiv2::unsignedByte || t == Exiv2::signedByte || t == Exiv2::undefined; }
 bool keepsType(int32_t t) { return t == Exiv2::undefined || t == 0x1fffe || t == 0x1ffff; }
 
 // ---------------------------------------------------------------- Exif groups against the C# IfdId numbering
@@ -759,8 +760,7 @@ EXPORT void Exifdatum_GetStringValue(Exiv2::Exifdatum* x, char** ps, int32_t* pn
     vguard("Exifdatum_GetStringValue", x->key(), [&] {
         auto comment = dynamic_cast<const Exiv2::CommentValue*>(&x->value());
         // bytes go out as "%u " each, the form the plug-in's version and UCS-2 readers take, as for ICC values
-        Exiv2::TypeId type = x->typeId();
-        bool bytes = !comment && (type == Exiv2::unsignedByte || type == Exiv2::signedByte || type == Exiv2::undefined);
+        bool bytes = !comment && isByteType(x->typeId());
         putString(comment ? commentToPlugin(*comment) : x->toString() + (bytes && x->count() ? " " : ""), ps, pn);
     });
 }
@@ -783,6 +783,10 @@ EXPORT int32_t Exifdatum_SetStringValue(Exiv2::Exifdatum* x, const char* value, 
 {
     std::string s = value ? value : "";
     if (x && s.compare(0, sizeof g_unicodeCharset - 1, g_unicodeCharset) == 0) s = commentFromPlugin(s);
+    // libexiv2 reads a byte list only without the space Exifdatum_GetStringValue puts after its last byte
+    else if (x && !s.empty() && s.back() == ' ' &&
+             isByteType(x->typeId() != Exiv2::invalidTypeId ? x->typeId() : Exiv2::ExifKey(x->key()).defaultTypeId()))
+        s.pop_back();
     return setValue(x, value ? s.c_str() : nullptr, type, "Exifdatum_SetStringValue");
 }
 

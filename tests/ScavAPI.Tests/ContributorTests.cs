@@ -52,6 +52,21 @@ namespace ScavAPI.Tests
 		}
 
 		[Fact]
+		public void An_edited_byte_list_is_in_the_file()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "mmf-bytes-" + Guid.NewGuid() + ".jpg");
+			File.Copy(PluginFixture.Sample, file);
+			PluginAssembly plugin = m_Fixture.Plugin;
+			RawSourceElementEx version = (RawSourceElementEx)plugin.ParseMetadata(file, DescriptorPathList.CreateList()).Find("Exif", "GPS", "GPSVersionID").Clone();
+			version.Value = "2.3.0.0";
+			RawSourceCollectionEx items = new RawSourceCollectionEx();
+			items.Add(version);
+			Assert.True(plugin.UpdateMetadata(items, EUpdateType.Modify));
+			Assert.Equal("2.3.0.0", Value(Parse(file), "Exif", "GPS", "GPSVersionID"));
+			File.Delete(file);
+		}
+
+		[Fact]
 		public void Added_GPS_time_stamp_is_in_the_file_and_an_empty_Flash_hides_nothing()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "mmf-gps-" + Guid.NewGuid() + ".jpg");
