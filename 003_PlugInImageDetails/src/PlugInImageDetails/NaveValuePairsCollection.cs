@@ -7,11 +7,11 @@ namespace SelveVia.ScavPI.ImageDetails
 
     #endregion
 
-    #region class NaveValuePairsCollection
-    internal class NaveValuePairsCollection : SonicNameValueCollectionBase
+    #region class NameValuePairsCollection
+    internal class NameValuePairsCollection : SonicNameValueCollectionBase
     {
     	#region Constructors
-    	public NaveValuePairsCollection()
+    	public NameValuePairsCollection()
     	{}
     	#endregion
 

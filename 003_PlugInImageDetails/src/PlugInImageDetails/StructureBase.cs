@@ -146,7 +146,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
     	#region Members
     	protected object m_objValue = null;
-    	protected NaveValuePairsCollection m_slFields = new NaveValuePairsCollection();		// string name, object oValue !!!
+    	protected NameValuePairsCollection m_slFields = new NameValuePairsCollection();		// string name, object oValue !!!
    		#endregion
     }
    #endregion 

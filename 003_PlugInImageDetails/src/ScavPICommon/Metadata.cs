@@ -148,7 +148,7 @@ namespace SelveVia.ScavPI.ImageDetails
         [DllImport("ScavPISC.IptcExif.dll", CharSet = CharSet.Ansi)]
         static extern void Image_SetPSIRData(
             IntPtr pImage,
-            IntPtr pICCData);
+            IntPtr pPSIRData);
 
         [DllImport("ScavPISC.IptcExif.dll", CharSet = CharSet.Ansi)]
         static extern IntPtr Image_PSIRData(
@@ -804,11 +804,11 @@ namespace SelveVia.ScavPI.ImageDetails
                 {
                     if (m_pPtr != IntPtr.Zero)
                     {
-                        IntPtr pExifdatum;
+                        IntPtr pICCdatum;
 
-                        pExifdatum = ICCData_Get(m_pPtr, iIndex);
-                        if (pExifdatum != IntPtr.Zero)
-                            return new ICCdatum(pExifdatum);
+                        pICCdatum = ICCData_Get(m_pPtr, iIndex);
+                        if (pICCdatum != IntPtr.Zero)
+                            return new ICCdatum(pICCdatum);
                     }
                 }
                 catch (Exception ex)
@@ -1070,13 +1070,13 @@ namespace SelveVia.ScavPI.ImageDetails
             int iCount = this.Count;
             for (int i = 0; i < iCount; i++)
             {
-                ICCdatum exifdatum = this[i];
-                if (exifdatum.ICCID == _tag.ICCID && exifdatum.Tag == _tag.TagID)
+                ICCdatum iccdatum = this[i];
+                if (iccdatum.ICCID == _tag.ICCID && iccdatum.Tag == _tag.TagID)
                 {
-                    exifdatum.Dispose();
+                    iccdatum.Dispose();
                     return i;
                 }
-                exifdatum.Dispose();
+                iccdatum.Dispose();
             }
 
             return -1;
@@ -1095,13 +1095,13 @@ namespace SelveVia.ScavPI.ImageDetails
             int iCount = this.Count;
             for (int i = 0; i < iCount; i++)
             {
-                ICCdatum exifdatum = this[i];
-                if (exifdatum.Key.ToLower() == _key.ToLower())
+                ICCdatum iccdatum = this[i];
+                if (iccdatum.Key.ToLower() == _key.ToLower())
                 {
-                    exifdatum.Dispose();
+                    iccdatum.Dispose();
                     return i;
                 }
-                exifdatum.Dispose();
+                iccdatum.Dispose();
             }
 
             return -1;

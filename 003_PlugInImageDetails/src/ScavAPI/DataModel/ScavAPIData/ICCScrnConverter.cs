@@ -31,10 +31,10 @@ namespace SelveVia.ScavPI.ImageDetails
 				arrScreening.CurrentType = ScavAPI.Data.EType.typeStructure;
 				for (UInt16 i = 0; i < uiChannels; i++)
 				{
-					ScavAPI.Data.RawValueStructure fatStructValueembedded = new ScavAPI.Data.RawValueStructure();
-					fatStructValueembedded.Add("Frequency", new ScavAPI.Data.RawValueEx(GetS15Fixed16Number(_bytes, iIndex)));
+					ScavAPI.Data.RawValueStructure structChannel = new ScavAPI.Data.RawValueStructure();
+					structChannel.Add("Frequency", new ScavAPI.Data.RawValueEx(GetS15Fixed16Number(_bytes, iIndex)));
 					iIndex += 4;
-					fatStructValueembedded.Add("Angle", new ScavAPI.Data.RawValueEx(GetS15Fixed16Number(_bytes, iIndex)));
+					structChannel.Add("Angle", new ScavAPI.Data.RawValueEx(GetS15Fixed16Number(_bytes, iIndex)));
 					iIndex += 4;
 					UInt32 uiShape = GetUInt32(_bytes, iIndex);
 					ScavAPI.Data.AlternateDesc descShape = new ScavAPI.Data.AlternateDesc();
@@ -47,9 +47,9 @@ namespace SelveVia.ScavPI.ImageDetails
 					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Square", (UInt32)6));
 					descShape.Values.Add(new ScavAPI.Data.RawValueEx("Cross", (UInt32)7));
 					descShape.DefaultValue = new ScavAPI.Data.RawValueEx(uiShape);
-					fatStructValueembedded.Add("SpotShape", new ScavAPI.Data.RawValueEx(descShape));
+					structChannel.Add("SpotShape", new ScavAPI.Data.RawValueEx(descShape));
 					iIndex += 4;
-					arrScreening.Add(new ScavAPI.Data.RawValueEx(fatStructValueembedded));
+					arrScreening.Add(new ScavAPI.Data.RawValueEx(structChannel));
 				}
 				structValue.Add("ScreeningChannels", new ScavAPI.Data.RawValueEx(arrScreening));
 			}
