@@ -16,6 +16,7 @@
 // - libexiv2's log messages and every error caught here reach the IExiv2LogCallback set by Log_SetCallback;
 //   no C++ exception crosses into Mono.
 #include <exiv2/exiv2.hpp>
+#include <exiv2/webpimage.hpp>
 
 #include <algorithm>
 #include <cstdint>
@@ -193,10 +194,13 @@ uint32_t be32(const uint8_t* p) { return (uint32_t(p[0]) << 24) | (uint32_t(p[1]
 uint16_t be16(const uint8_t* p) { return uint16_t((p[0] << 8) | p[1]); }
 
 // The C# TypeId swaps Exiv2's invalidTypeId (0x1fffe) and lastTypeId (0x1ffff).
-int32_t toCsType(int32_t t) { return t == 0x1fffe ? 0x1ffff : t == 0x1ffff ? 0x1fffe : t; }
+int32_t toCsType(int32_t t)
+{
+    return t == Exiv2::invalidTypeId ? int32_t(Exiv2::lastTypeId) : t == Exiv2::lastTypeId ? int32_t(Exiv2::invalidTypeId) : t;
+}
 Exiv2::TypeId fromCsType(int32_t t) { return Exiv2::TypeId(toCsType(t)); }
 bool isByteType(Exiv2::TypeId t) { return t == Exiv2::unsignedByte || t == Exiv2::signedByte || t == Exiv2::undefined; }
-bool keepsType(int32_t t) { return t == Exiv2::undefined || t == 0x1fffe || t == 0x1ffff; }
+bool keepsType(int32_t t) { return t == Exiv2::undefined || t == Exiv2::invalidTypeId || t == Exiv2::lastTypeId; }
 
 // ---------------------------------------------------------------- Exif groups against the C# IfdId numbering
 const char* const g_ifdGroups[] = {
@@ -438,7 +442,7 @@ Exiv2::AccessMode checkMode(ImageHandle* h, int32_t id)
     if (id == 16) {  // ICC profile
         if (type == Exiv2::ImageType::jpeg || type == Exiv2::ImageType::png || type == Exiv2::ImageType::jp2)
             return Exiv2::amReadWrite;
-        return type == Exiv2::ImageType::tiff || type == 23 /* webp */ || type == 19 /* bmff */
+        return type == Exiv2::ImageType::tiff || type == Exiv2::ImageType::webp || type == Exiv2::ImageType::bmff
                    ? Exiv2::amRead : Exiv2::amNone;
     }
     if (id == 32)    // Photoshop resources

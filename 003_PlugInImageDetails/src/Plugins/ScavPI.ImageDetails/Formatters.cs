@@ -64,10 +64,10 @@ namespace SelveVia.ScavPI.ImageDetails
             if (sValue == null)
                 return null;
 
-            if (ToString((string)sValue) == sValue)
+            if (ToString(sValue) == sValue)
             {
                 string sBytes = "";
-                byte[] bySValue = Encoding.Default.GetBytes((string)sValue);
+                byte[] bySValue = Encoding.Default.GetBytes(sValue);
 
                 for (int i = 0; i < bySValue.Length; i++)
                 {
@@ -159,7 +159,7 @@ namespace SelveVia.ScavPI.ImageDetails
             if (sValue == null)
                 return null;
 
-            if (ToString((string)sValue) == sValue)
+            if (ToString(sValue) == sValue)
             {
                 bool bHasData = false;
                 List<byte> listBytes = new List<byte>();
@@ -179,7 +179,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
                 // Pad if not enough bytes
                 while (listBytes.Count < 4)
-                    listBytes.Add((byte)'0'); ;
+                    listBytes.Add((byte)'0');
 
                 string sFinal = "";
                 for (int i = 0; i < listBytes.Count; i++)
@@ -263,7 +263,7 @@ namespace SelveVia.ScavPI.ImageDetails
         {
             if (sValue == null)
                 return null;
-            if (ToString((string)sValue) == sValue)
+            if (ToString(sValue) == sValue)
             {
                 bool bHasData = false;
                 List<char> listBytes = new List<char>();
@@ -283,7 +283,7 @@ namespace SelveVia.ScavPI.ImageDetails
 
                 // Pad if not enough entries
                 while (listBytes.Count < 4)
-                    listBytes.Add('0'); ;
+                    listBytes.Add('0');
 
                 string sFinal = "";
                 for (int i = 0; i < listBytes.Count; i++)
@@ -412,7 +412,7 @@ namespace SelveVia.ScavPI.ImageDetails
             if (sValue == null)
                 return null;
 
-            if (ToString((string)sValue) == sValue)
+            if (ToString(sValue) == sValue)
             {
                 string sKeyValues = "ycbcrrgb ";
                 string str = "";
@@ -640,10 +640,10 @@ namespace SelveVia.ScavPI.ImageDetails
             if (sValue == null)
                 return null;
 
-            if (ToString((string)sValue) == sValue)
+            if (ToString(sValue) == sValue)
             {
                 string sBytes = "";
-                byte[] bySValue = Encoding.Unicode.GetBytes((string)sValue);
+                byte[] bySValue = Encoding.Unicode.GetBytes(sValue);
 
                 for (int i = 0; i < bySValue.Length; i++)
                 {

@@ -262,13 +262,13 @@ namespace SelveVia.ScavPI.ImageDetails
         public bool IsExists(TagInfo _tag)
         {
             int iIndex = this.IndexOf(_tag);
-            return iIndex != -1 ? true : false;
+            return iIndex != -1;
         }
 
         public bool IsExists(string _key)
         {
             int iIndex = this.IndexOf(_key);
-            return iIndex != -1 ? true : false;
+            return iIndex != -1;
         }
 
         public int IndexOf(TagInfo _tag)

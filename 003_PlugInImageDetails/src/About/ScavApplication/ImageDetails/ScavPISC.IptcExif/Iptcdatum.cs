@@ -330,7 +330,7 @@ namespace SelveVia.ScavPI.ImageDetails
                 {
                     if (m_pPtr != IntPtr.Zero)
                     {
-                        return (IptcRecord)Iptcdatum_Record(m_pPtr);
+                        return Iptcdatum_Record(m_pPtr);
                     }
                 }
                 catch (Exception ex)
