@@ -2,7 +2,7 @@
 # Starts MMFAnalyzer with a plug-in and a file: by default the built image-metadata plug-in and the sample image.
 # Without a display it starts Xvfb on display :99 for it (a screenshot: DISPLAY=:99 import -window root shot.png).
 cd "$(dirname "$0")"
-PLUGIN=$(realpath "${1:-003_PlugInImageDetails/bin/Debug/ScavPI.ImageDetails.dll}")
+PLUGIN=$(realpath "${1:-ScavPI.ImageDetails/bin/Debug/ScavPI.ImageDetails.dll}")
 FILE=$(realpath "${2:-tests/data/sample.jpg}")
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp & XVFB=$!
