@@ -2021,13 +2021,10 @@ namespace SelveVia.ScavPI.Tester
 					ValueForm	frmValue = new ValueForm ();
 
 					RawSourceElementEx	sourceElement = item.Tag as RawSourceElementEx;
+					frmValue.Value = (IRawValueEx)sourceElement.Clone();
 					if (sourceElement.Value == null && sourceElement.NullValue != null)
 					{
-						frmValue.Value = (IRawValueEx)sourceElement.NullValue.Clone();
-					}
-					else
-					{
-						frmValue.Value = (IRawValueEx)sourceElement.Clone();
+						frmValue.Value.Value = ((RawValueEx)sourceElement.NullValue.Clone()).Value;
 					}
 
 					if (frmValue.ShowDialog(this) == DialogResult.OK)
