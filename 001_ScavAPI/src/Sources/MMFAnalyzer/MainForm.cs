@@ -1610,8 +1610,8 @@ namespace SelveVia.ScavPI.Tester
 			}
 
 			btnAddValue.Enabled =		false;
-			btnScrub.Enabled =			true;
-			btnScrubSelected.Enabled =	true;
+			btnScrub.Enabled =			false;
+			btnScrubSelected.Enabled =	false;
 			btnDeleteValue.Enabled = 	false;
 			ChangeControlsState(false);
 
@@ -1756,6 +1756,7 @@ namespace SelveVia.ScavPI.Tester
 			
 			btnAddValue.Enabled =	(m_PluginAssembly.PluginInfo.PluginOptions & EPluginOptions.AllowAddValue) != 0;
 			btnScrub.Enabled =		true;
+			btnScrubSelected.Enabled =	true;
 
 			tProgress.ProgressBar.Value = 0;
 			tlblStatus.Text = "File loaded";
