@@ -2520,14 +2520,14 @@ namespace SelveVia.ScavPI.Tester
 
 			if (m_PluginAssembly.PluginInfo != null)
 			{
-				RawSourceCollectionEx	dataCircusCollection = m_PluginAssembly.ParseMetadata ();
+				RawSourceCollectionEx	existingCollection = m_PluginAssembly.ParseMetadata ();
 				DescriptorPathList		descriptorPathTemp = new DescriptorPathList ();
 
-				if (dataCircusCollection != null)
+				if (existingCollection != null)
 				{
-					for (int i = 0; i < dataCircusCollection.Count; i ++)
+					for (int i = 0; i < existingCollection.Count; i ++)
 					{
-						RawSourceElementEx		prsv = (RawSourceElementEx)dataCircusCollection[i];
+						RawSourceElementEx		prsv = (RawSourceElementEx)existingCollection[i];
 						DescriptorPath			dp = prsv.DescriptorPath;
 						if (dp == null)
 						{
