@@ -1282,7 +1282,6 @@ namespace SelveVia.ScavPI.Tester
 						m_dataCollection.Dispose();
 						m_dataCollection = null;
 					}
-					m_dataCollection = null;
 
 					for (iRSEProperties = 0; iRSEProperties < PluginAssembly.RSEProperties.Count; iRSEProperties ++)
 					{
@@ -1394,9 +1393,9 @@ namespace SelveVia.ScavPI.Tester
 							if (		m_dataCollection[iRSEProperties].Type != "Null"
 									)
 							{
-								if (((IRawValueEx)m_dataCollection[iRSEProperties] as IRawValueEx).CurrentType == EType.typeArray)
+								if (((IRawValueEx)m_dataCollection[iRSEProperties]).CurrentType == EType.typeArray)
 								{
-									RawValueCollection	prsvArrayCollection = (RawValueCollection)((IRawValueEx)m_dataCollection[iRSEProperties] as IRawValueEx).Value;
+									RawValueCollection	prsvArrayCollection = (RawValueCollection)((IRawValueEx)m_dataCollection[iRSEProperties]).Value;
 									item.SubItems.Add(m_dataCollection[iRSEProperties].Type + " of " + prsvArrayCollection.Type);
 								}
 								else
@@ -2236,7 +2235,7 @@ namespace SelveVia.ScavPI.Tester
 						if (IsCollection(vrvTemp.Value) == false)
 						{
 							bExpand = false;
-							sValue  +=	"\"" + ((RawValue)vrvTemp).ToString(alternate) + "\"";
+							sValue  +=	"\"" + vrvTemp.ToString(alternate) + "\"";
 							item.SubItems.Add(sValue);
 							item.Tag = vrvTemp;
 

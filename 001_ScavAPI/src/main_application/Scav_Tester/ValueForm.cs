@@ -65,15 +65,10 @@ namespace SelveVia.ScavPI.Tester
         tbValue.Enabled = true;
         if(rawValue.IsNull)
         {
-          if(rawValue.NullValue != null)
+          if (rawValue.NullValue != null)
           {
-            if (rawValue.NullValue != null)
-            {
-              RawValueEx nullValue = (RawValueEx)rawValue.NullValue.Clone();
-              rawValue.Value = nullValue.Value;
-            }
-            else
-              rawValue.Value = rawValue.NullValue;
+            RawValueEx nullValue = (RawValueEx)rawValue.NullValue.Clone();
+            rawValue.Value = nullValue.Value;
           }
         }
 
