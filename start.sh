@@ -10,4 +10,4 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
   sleep 1
 fi
-mono 001_ScavAPI/bin/Debug/MMFAnalyzer.exe "$PLUGIN" "$FILE"
+mono MMFAnalyzer/bin/Debug/MMFAnalyzer.exe "$PLUGIN" "$FILE"
